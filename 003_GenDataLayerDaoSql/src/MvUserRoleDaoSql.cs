@@ -211,7 +211,7 @@ namespace GenDataLayer.Dao.Sql
             String SQL_QUERY = "SELECT USER_ID FROM dbo.MV_USER_ROLE UR";
             try
             {
-                String WHERE_COND = "";
+                String WHERE_COND = " WHERE 1=1 ";
                 String[] roleNames = new String[0];
                 if (StringUtil.isNotBlank(roleName))
                 {
