@@ -1,4 +1,5 @@
 #pragma warning disable 1591
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCoreGeneratedDocument.Views_Shared_PartialView_DenominationPV), @"mvc.1.0.view", @"/Views/Shared/PartialView/DenominationPV.cshtml")]
 
 namespace AspNetCoreGeneratedDocument
 {

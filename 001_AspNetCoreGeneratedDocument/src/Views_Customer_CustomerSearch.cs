@@ -1,6 +1,7 @@
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using Microsoft.AspNetCore.Mvc.ViewFeatures;
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCoreGeneratedDocument.Views_Customer_CustomerSearch), @"mvc.1.0.view", @"/Views/Customer/CustomerSearch.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     using System;
@@ -63,7 +64,7 @@ namespace AspNetCoreGeneratedDocument
             WriteLiteral("\r\n\r\n\r\n\r\n\r\n");
 // Everything up to the hidden fields and the history script is posted to ProcessRequest on the
 // customer controller.
-using (Html.BeginForm("ProcessRequest", CustomerController.ControllerName, FormMethod.Post, new { id = "btn" + Buttons.PROCEED }))
+using (Html.BeginForm("ProcessRequest", CustomerController.ControllerName, FormMethod.Post, new { id = "btn" + Buttons.Proceed }))
 {
     await Html.RenderPartialAsync("~/Views/Shared/PartialView/_ComHiddenFieldProps.cshtml");
     Write(CelticGenericHtmlHelper.cValidationSummary(Html, false));
@@ -115,13 +116,13 @@ using (Html.BeginForm("ProcessRequest", CustomerController.ControllerName, FormM
             WriteLiteral("</div>\r\n                            <div class=\"input-box\">");
                  Write(CelticGenericHtmlHelper.cTextBoxFor<Utility.Core.Models.Customer.CustomerSearchVM, string>(Html, m => m.LegalName));
             WriteLiteral("</div>\r\n                        </div>\r\n                    </div>\r\n                </div>\r\n            </div>\r\n        </div>\r\n        <div class=\"bottom-button\">\r\n            <ul>\r\n                <li>");
-               Write(CelticHtmlHelper.cButton(Html, Buttons.PROCEED));
+               Write(CelticHtmlHelper.cButton(Html, Buttons.Proceed));
             WriteLiteral("</li>\r\n                <li>");
-               Write(CelticHtmlHelper.cButton(Html, Buttons.CLEAR));
+               Write(CelticHtmlHelper.cButton(Html, Buttons.Clear));
             WriteLiteral("</li>\r\n                <li>");
-               Write(CelticHtmlHelper.cButton(Html, Buttons.CANCEL));
+               Write(CelticHtmlHelper.cButton(Html, Buttons.Cancel));
             WriteLiteral("</li>\r\n                <li>");
-               Write(CelticHtmlHelper.cButton(Html, Buttons.HELP, Utility.Core.Util.HelpModule.AccountsReceivable));
+               Write(CelticHtmlHelper.cButton(Html, Buttons.Help, Utility.Core.Util.HelpModule.AccountsReceivable));
             WriteLiteral("</li>\r\n            </ul>\r\n        </div>\r\n");
         // The table exists only when IsDisplayGrid is set. The initialisation script below is
         // emitted either way and finds no #CustomerGrid when the flag is false.

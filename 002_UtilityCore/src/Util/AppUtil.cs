@@ -40,13 +40,11 @@ namespace Utility.Core.Util
     using Utility.Standard.Dto.Enterprise;
     using Utility.Standard.Dto.IRP;
     using Utility.Standard.Dto.OO;
-    using Utility.Standard.Dto.IFTA;
     using Utility.Standard.Interface;
     using Utility.Standard.Resources;
     using Utility.Standard.Util;
     using Utility.Standard.Vo;
     using Utility.Standard.Vo.Enterprise;
-    using Utility.Standard.Vo.IFTA;
     using Utility.Standard.Vo.IRP;
     using Utility.Standard.Vo.Report;
     using System.Data.Common;
@@ -155,6 +153,7 @@ namespace Utility.Core.Util
         /// <returns>the list of strings.</returns>
         public List<string> CompareModelsForHighlightFields<T>(T oldMdlAccountDetail, T newMdlAccountDetail)
         {
+            highlightedProperties = new List<string>();
             var oldModel = oldMdlAccountDetail;
             var newModel = newMdlAccountDetail;
             PropertyInfo[] accountDetailPropertyInfo = oldModel.GetType().GetProperties();
@@ -178,7 +177,7 @@ namespace Utility.Core.Util
         public string getPermitCategory(string permitCd, string userLanguagePreference)
         {
             var stringCategory = string.Empty;
-            string userLanguagePref = Constants.LanguagePreferences.ENGLISH;
+            string userLanguagePref = userLanguagePreference;
 
             if (permitCd.Contains("GV"))
             {
@@ -754,11 +753,11 @@ namespace Utility.Core.Util
                                 isFirst = true;
                                 if (appError.isError() || appError.IsInfo)
                                 {
-                                    retString = retString + appError.getMessage();
+                                    retString = retString + "<li>" + appError.getMessage() + "</li>";
                                 }
                                 else
                                 {
-                                    retString = retString + appError.getMessage().Replace("[E]", "[W]");
+                                    retString = retString + "<li>" + appError.getMessage().Replace("[E]", "[W]") + "</li>";
                                 }
                             }
                         }
@@ -1052,7 +1051,7 @@ namespace Utility.Core.Util
             if (StringUtil.isNotBlank(userId))
             {
                 if (filename.EndsWith(suffix))
-                    filename = filename.Replace(suffix, "_" + tempUserId[0].ToUpper() + suffix);
+                    reportFile.Replace(suffix, "_" + tempUserId[0].ToUpper() + suffix);
                 else
                     reportFile.Append("_").Append(tempUserId[0].ToUpper());
             }
@@ -1220,6 +1219,11 @@ namespace Utility.Core.Util
 
         public void fileOpenSaveCancelDisplay(HttpResponse Response, string filepath, string downloadFileName)
         {
+            Microsoft.Net.Http.Headers.ContentDispositionHeaderValue contentDisposition = new Microsoft.Net.Http.Headers.ContentDispositionHeaderValue("attachment");
+            contentDisposition.SetHttpFileName(StringUtil.isBlank(downloadFileName) ? Path.GetFileName(filepath) : downloadFileName);
+            Response.ContentType = "application/octet-stream";
+            Response.Headers["Content-Disposition"] = contentDisposition.ToString();
+            Response.SendFileAsync(filepath).GetAwaiter().GetResult();
         }
 
         public void fileOpenSaveCancelDisplay(HttpResponse Response, string filepath)
@@ -1279,7 +1283,7 @@ namespace Utility.Core.Util
             {
                 PropertyInfo property = destProperties[i];
                 if (srcProperties.Any(a => a.Name == property.Name))
-                    property.SetValue(clone, property.GetValue(mainObject, null), null);
+                    property.SetValue(clone, srcProperties.First(a => a.Name == property.Name).GetValue(mainObject, null), null);
             }
             return clone;
         }
@@ -1462,7 +1466,7 @@ namespace Utility.Core.Util
             return appErrors;
         }
 
-        private void CallWithTimeout(ValidateForFourSeconds action, int timeoutMilliseconds, string emilId)
+        private void CallWithTimeout(Action<string> action, int timeoutMilliseconds, string emilId)
         {
             Thread threadToKill = null;
             Action wrappedAction = () =>
@@ -1901,7 +1905,7 @@ namespace Utility.Core.Util
                 PdfContentByte cb = writer.DirectContent;
                 for (int i = start; i <= end; i++)
                 {
-                    document.SetPageSize(reader.GetPageSizeWithRotation(1));
+                    document.SetPageSize(reader.GetPageSizeWithRotation(i));
                     document.NewPage();
                     PdfImportedPage page = writer.GetImportedPage(reader, i);
                     int rotation = reader.GetPageRotation(i);
@@ -1933,7 +1937,7 @@ namespace Utility.Core.Util
                 {
                     string environment = StringUtil.isNotBlank(environmentVariable) ? environmentVariable : "DEVT";
                     logger.info("Entering AppUtil.getPasswordEncrypted()" + environment);
-                    passwordEncrypted = CelticEncryption.CelticEncryption.EncryptData(Constants.DefaultEncryptionType, value, environment + "CELTICENC", encryptionDt);
+                    passwordEncrypted = global::CelticEncryption.CelticEncryption.EncryptData(Constants.DefaultEncryptionType, value, environment + "CELTICENC", encryptionDt);
                 }
                 else
                 {
@@ -1969,7 +1973,7 @@ namespace Utility.Core.Util
                     logger.info("Entering AppUtil.getPasswordDecrypted()" + environment);
                     if (StringUtil.equalsIgnoreCase(irpSettings.PasswordEncryptionPhase, "Y"))
                     {
-                        passwordDecrypted = CelticEncryption.CelticEncryption.DecryptData(Constants.DefaultEncryptionType, value, environment + "CELTICENC", encryptionDt);
+                        passwordDecrypted = global::CelticEncryption.CelticEncryption.DecryptData(Constants.DefaultEncryptionType, value, environment + "CELTICENC", encryptionDt);
                     }
                     else
                     {
@@ -2630,7 +2634,7 @@ namespace Utility.Core.Util
                     menu1.En_Text = menu.Attribute("En_Text").Value;
                     menu1.Text = menu.Attribute("Text").Value;
                     menu1.Target = menu.Attribute("Target").Value;
-                    menu1.Function_Url = menu.Attribute("Target").Value;
+                    menu1.Function_Url = menu.Attribute("Function_Url")?.Value;
                     string pValTabId = isSidebarMenu ? (menu.Attribute("TabId") == null ? string.Empty : menu.Attribute("TabId").Value) :
                         (menu.Attribute("TabParent") == null ? string.Empty : menu.Attribute("TabParent").Value);
 
@@ -2654,7 +2658,7 @@ namespace Utility.Core.Util
                                 subMenu.Text = submenu.Attribute("Text").Value;
                                 subMenu.TabDesc = submenu.Attribute("TabDesc").Value;
                                 subMenu.Target = submenu.Attribute("Target").Value;
-                                subMenu.Function_Url = submenu.Attribute("Target").Value;
+                                subMenu.Function_Url = submenu.Attribute("Function_Url")?.Value;
                                 pValTabId = isSidebarMenu ? (submenu.Attribute("TabId") == null ? string.Empty : submenu.Attribute("TabId").Value) :
                                   (submenu.Attribute("TabParent") == null ? string.Empty : submenu.Attribute("TabParent").Value);
 
@@ -3137,14 +3141,14 @@ namespace Utility.Core.Util
                         if (i == 0 || i == 1)
                         {
                             if (arrPhNoOrFax[i].Length == 3)
-                                result = StringUtil.isNumeric(arrPhNoOrFax[i]);
+                                result &= StringUtil.isNumeric(arrPhNoOrFax[i]);
                             else
                                 result = false;
                         }
                         else if (i == 2)
                         {
                             if (arrPhNoOrFax[i].Length == 4)
-                                result = StringUtil.isNumeric(arrPhNoOrFax[i]);
+                                result &= StringUtil.isNumeric(arrPhNoOrFax[i]);
                             else
                                 result = false;
                         }
@@ -3447,7 +3451,7 @@ namespace Utility.Core.Util
             {
                 feetOrMtr = (0).ToString();
                 inchOrCM = (0).ToString();
-                feetOrMtr = totalInchOrCM < 0 ? string.Empty : totalInchOrCM.ToString();
+                feetOrMtr = totalInchOrCM < 0 ? "-1" : totalInchOrCM.ToString();
             }
             else
             {
@@ -4272,7 +4276,7 @@ namespace Utility.Core.Util
             Uri uriFileToAdd = new Uri(CreateUriFromFilename(pFileToAdd), UriKind.Relative);
             PackagePart partTo = pZip.CreatePart(uriFileToAdd, "application/zip");
             byte[] bContent = File.ReadAllBytes(pFileToAdd);
-            partTo.GetStream(FileMode.OpenOrCreate).Write(bContent, 0, bContent.Length);
+            using (Stream output = partTo.GetOutputStream()) output.Write(bContent, 0, bContent.Length);
         }
 
         /// <summary>

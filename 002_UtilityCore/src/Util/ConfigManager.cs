@@ -4,10 +4,9 @@ using System.Collections.Generic;
 using System.Xml;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.Extensions.DependencyInjection;
-using Utility.Standard.Exception;
 using Utility.Standard.Interface;
 using Utility.Standard.Util;
-using Utility.Standard.Util.Constants;
+using static Utility.Standard.Util.Constants;
 
 namespace Utility.Core.Util
 {
@@ -117,7 +116,7 @@ namespace Utility.Core.Util
 			filename = this.appSettings.ConfigFile;
 			
 			// "~/xml/Config.xml" becomes ContentRootPath + "\xml\Config.xml".
-			srcDoc.Load(hostingEnvironment.ContentRootPath + filename.Replace("~", string.Empty).Replace('/','\\'));
+			srcDoc.Load(hostingEnvironment.ContentRootPath + filename.Replace("~", string.Empty).Replace('/', Path.DirectorySeparatorChar));
 			string nodeName = propertyName;
 
 			// Assumes exactly one node, such as the XML declaration, comes before the root
@@ -157,7 +156,7 @@ namespace Utility.Core.Util
 			try
 			{
 				XmlDocument srcDoc = new XmlDocument();
-				srcDoc.Load(hostingEnvironment.ContentRootPath + filename.Replace("~", string.Empty).Replace('/','\\'));
+				srcDoc.Load(hostingEnvironment.ContentRootPath + filename.Replace("~", string.Empty).Replace('/', Path.DirectorySeparatorChar));
 
 				// ChildNodes also returns comment nodes, each stored under the name "#comment", so
 				// two comments in the root make Add throw.
@@ -270,7 +269,7 @@ namespace Utility.Core.Util
 				XmlDocument srcDoc = new XmlDocument();
 				// Always reads the fixed CONFIG_IRP_FEE_FILE_PATH, whatever propertyFileName is.
 				// propertyFileName only selects the section.
-				srcDoc.Load(hostingEnvironment.WebRootPath + CONFIG_IRP_FEE_FILE_PATH.Replace("~", string.Empty).Replace('/','\\'));
+				srcDoc.Load(hostingEnvironment.WebRootPath + CONFIG_IRP_FEE_FILE_PATH.Replace("~", string.Empty).Replace('/', Path.DirectorySeparatorChar));
 				string nodeName = propertyFileName;
 
 				XmlNodeList node_List = srcDoc.FirstChild.NextSibling.SelectNodes(nodeName);
@@ -314,7 +313,7 @@ namespace Utility.Core.Util
 				XmlDocument srcDoc = new XmlDocument();
 				// Fee settings come from FeeConfigFilePath + "config.xml" under WebRootPath, not
 				// ContentRootPath. Example: "~/FeeConfig/" becomes "\FeeConfig\config.xml".
-				srcDoc.Load(this.hostingEnvironment.WebRootPath + (this.appSettings.FeeConfigFilePath + "config.xml").Replace("~", string.Empty).Replace('/', '\\'));
+				srcDoc.Load(this.hostingEnvironment.WebRootPath + (this.appSettings.FeeConfigFilePath + "config.xml").Replace("~", string.Empty).Replace('/', Path.DirectorySeparatorChar));
 				string nodeName = propertyFileName;
 				// propertyFileName names the section and propertyName the key. A missing section
 				// makes node_List[0] throw.

@@ -3,7 +3,6 @@ using System.Text.RegularExpressions;
 using System.Resources;
 
 using Utility.Standard.Vo.Enterprise;
-using Utility.Standard.Constants;
 
 namespace Utility.Core.Util
 {

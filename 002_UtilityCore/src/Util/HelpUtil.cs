@@ -4,7 +4,6 @@ using System.Web;
 using System.Xml.Serialization;
 
 using Utility.Standard;
-using Utility.Standard.Constants;
 using Utility.Standard.Util;
 using Utility.Standard.Vo.Enterprise;
 

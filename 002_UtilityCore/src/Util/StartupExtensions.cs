@@ -1,6 +1,4 @@
 using CelticEncryption;
-using GenContracts.Standard;
-using GenDataLayer;
 using Microsoft.AspNetCore.Authentication;
 using Microsoft.AspNetCore.Authentication.Cookies;
 using Microsoft.AspNetCore.Authentication.OpenIdConnect;
@@ -100,7 +98,7 @@ namespace Utility.Core.Util
             // example, "~/Config/env.xml" becomes "\Config\env.xml" after the "~" is removed and
             // the slashes are flipped. The ConfigFileForEnv setting must exist, or Replace fails
             // on null.
-            xml.Load(env.ContentRootPath + xmlpath.Replace("~", string.Empty).Replace('/', '\\'));
+            xml.Load(env.ContentRootPath + xmlpath.Replace("~", string.Empty).Replace('/', Path.DirectorySeparatorChar));
             // Assumes the file's first node is the XML declaration and its next sibling is the
             // root element. A file without a declaration, or with a comment before the root, makes
             // this read the wrong node.

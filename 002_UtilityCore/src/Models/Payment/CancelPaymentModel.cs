@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using Utility.Core.Util;
 using Utility.Standard.Resources;
-using Utility.Standard.Vo.Payment;
 
 namespace Utility.Core.Models.Payment
 {

@@ -1,7 +1,6 @@
 using Microsoft.AspNetCore.Mvc.Localization;
 using Utility.Core.Models.Comments;
 using Utility.Standard.Dto.OO;
-using Utility.Standard.Dto.OO.Common;
 using Utility.Standard.Util;
 
 namespace Utility.Core.Models.OO.SVC

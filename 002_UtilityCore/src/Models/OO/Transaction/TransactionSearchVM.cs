@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using Serilog;
-using Utility.Core.Validation;
 using Utility.Standard.Dto.OO;
-using Utility.Standard.Messages.Digital.OO;
 using Utility.Standard.Resources;
 using Microsoft.Extensions.Primitives;
 using Utility.Core.Util;

@@ -4,11 +4,8 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using Microsoft.AspNetCore.Mvc.ModelBinding.Validation;
 using Microsoft.AspNetCore.Mvc.Rendering;
-using Utility.Core.Models.AdminInfo;
-using Utility.Core.Models.Feature;
 using Utility.Core.Util;
 using Utility.Standard.Dto.OO;
-using Utility.Standard.Messages.Digital.OO;
 using Utility.Standard.Resources;
 using Utility.Standard.Util;
 

@@ -1,0 +1,7 @@
+namespace Utility.Standard.Dto.Enterprise
+{
+    public class ActivityLogDto
+    {
+        public int AccountNo { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Utility.Standard.Vo
+{
+    public class ListItemVo
+    {
+        public string Value { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the report service (GenOutbound.Standard.service) that renders Crystal Reports
+// templates and prints them; neither Crystal Reports nor the printers are here.
+namespace GenOutbound.Standard.service
+{
+    public class ReportResponse
+    {
+        /// <summary>The file written.</summary>
+        public string ReportFilePath { get; set; }
+    }
+}
