@@ -26,3 +26,13 @@ namespace GenDataLayer.Dao
         bool isFunctionAssignedToUser(String userId, String functionUrl);
     }
 }
+
+namespace GenDataLayer.Dao
+{
+    /// <summary>Searches CUSTOMER rows for the customer search grid.</summary>
+    public interface CustomerDao
+    {
+        int getCustomerCount(String can, String parentRin, String customerName);
+        List<CustomerDto> getCustomerList(String can, String parentRin, String customerName, String sortColumn, bool descending, int start, int length);
+    }
+}

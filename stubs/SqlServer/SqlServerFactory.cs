@@ -3,7 +3,8 @@
 // two things SQLite reads otherwise: the "dbo." schema prefix is dropped and a leading
 // "SELECT TOP n" becomes "SELECT ... LIMIT n". Register it with
 // DbProviderFactories.RegisterFactory(SqlServerFactory.InvariantName, SqlServerFactory.Instance)
-// and give a SQLite connection string ("Data Source=file.db").
+// and give a SQLite connection string ("Data Source=file.db"); SQL Server keywords it does not
+// know are dropped.
 using System.Data.Common;
 using System.Text.RegularExpressions;
 using Microsoft.Data.Sqlite;
@@ -20,6 +21,20 @@ namespace SqlServer
 
     public class SqlServerConnection : SqliteConnection
     {
+        /// <summary>SQL Server keywords that SQLite does not know (Connect Timeout ...) are dropped.</summary>
+        public override string ConnectionString
+        {
+            get => base.ConnectionString;
+            set
+            {
+                DbConnectionStringBuilder given = new DbConnectionStringBuilder { ConnectionString = value };
+                SqliteConnectionStringBuilder kept = new SqliteConnectionStringBuilder();
+                foreach (string key in given.Keys)
+                    if (kept.ContainsKey(key)) kept[key] = given[key];
+                base.ConnectionString = kept.ConnectionString;
+            }
+        }
+
         public override SqliteCommand CreateCommand() => new SqlServerCommand { Connection = this };
     }
 

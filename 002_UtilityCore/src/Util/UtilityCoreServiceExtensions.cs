@@ -28,7 +28,8 @@ namespace Utility.Core.Util
             services.AddMemoryCache();
             services.AddSingleton<ICacheManager, CacheManager>();
             services.AddSingleton<ReportService>();
-            services.AddSingleton<IAppUtil, AppUtil>();
+            services.AddSingleton<AppUtil>();
+            services.AddSingleton<IAppUtil>(sp => sp.GetRequiredService<AppUtil>());
             services.AddSingleton<ITracing, Tracing>();
             services.AddSingleton<IHttpTraceIdentifier, HttpTraceIdentifier>();
             services.AddSingleton<IConfigManager>(sp => new ConfigManager(sp.GetRequiredService<ICacheManager>(), sp.GetRequiredService<IWebHostEnvironment>(), sp.GetRequiredService<IAppSettings>()));

@@ -23,9 +23,9 @@ namespace Utility.Core.MVC.Components.PVPageHeader
             if (!string.IsNullOrEmpty(default_button))
             {
                 header.AppendHtml("<script>(function(){var f=document.currentScript.closest('form');if(!f)return;"
-                    + "f.addEventListener('keydown',function(e){var b=document.getElementById('"
+                    + "f.addEventListener('keydown',function(e){var b=f.querySelector('input[name="
                     + JavaScriptEncoder.Default.Encode(default_button)
-                    + "');if(e.key==='Enter'&&b&&e.target.tagName!=='TEXTAREA'&&e.target.type!=='submit'&&e.target.type!=='button'){e.preventDefault();b.click();}});})();</script>");
+                    + "]');if(e.key==='Enter'&&b&&e.target.tagName!=='TEXTAREA'&&e.target.type!=='submit'&&e.target.type!=='button'){e.preventDefault();b.click();}});})();</script>");
             }
             return new HtmlContentViewComponentResult(header);
         }
