@@ -16,3 +16,13 @@ function formGridSubmit(event, button, target, index, argument, form) {
 function formSubmitDropdown(event, button, target, form, argument) {
     formGridSubmit(event, button, target, '', argument, form);
 }
+
+// Drops the form's validator, so that the next validate() reads the rules of the fields now on the page.
+function parseFormAgainForUnObtrusiveValidation(form) {
+    form.removeData('validator');
+}
+
+// Empties the validation summary once a step on the page has passed.
+function resetValidationSummaryFromJavaScript() {
+    $('[data-valmsg-summary=true]').removeClass('validation-summary-errors').addClass('validation-summary-valid').find('ul').empty();
+}
