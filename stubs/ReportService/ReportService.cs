@@ -140,7 +140,7 @@ namespace GenOutbound.Standard.service
             IWorkbook workbook = new XSSFWorkbook();
             foreach (DataTable table in tables)
             {
-                ISheet sheet = workbook.CreateSheet(table.TableName);
+                ISheet sheet = workbook.CreateSheet(workbook.GetSheet(table.TableName) == null ? table.TableName : table.TableName + "_" + (workbook.NumberOfSheets + 1));
                 IRow header = sheet.CreateRow(0);
                 for (int c = 0; c < table.Columns.Count; c++)
                 {

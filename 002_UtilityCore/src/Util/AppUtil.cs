@@ -1233,7 +1233,7 @@ namespace Utility.Core.Util
 
         public string getServerMapPathForAsync(string fileName)
         {
-            return hostingEnvironment.ContentRootPath + fileName.Replace("~", string.Empty).Replace('/', '\\');
+            return hostingEnvironment.ContentRootPath + fileName.Replace("~", string.Empty).Replace('/', Path.DirectorySeparatorChar);
         }
 
 

@@ -62,9 +62,10 @@ namespace Utility.Standard.Util
             return DateTime.TryParseExact(trimToEmpty(value), new[] { Constants.FullDateFormat, Constants.DateFormat }, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime result) ? result : DateTime.MinValue;
         }
 
+        /// <summary>A date in Constants.DateFormat, with or without its time (Constants.FullDateFormat): AppUtil.isDateInRange reads both.</summary>
         public static bool isDateInFormat(string value)
         {
-            return DateTime.TryParseExact(trimToEmpty(value), Constants.DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out _);
+            return DateTime.TryParseExact(trimToEmpty(value), new[] { Constants.DateFormat, Constants.FullDateFormat }, CultureInfo.InvariantCulture, DateTimeStyles.None, out _);
         }
 
         public static bool isValidDateTime(string value)
