@@ -40,6 +40,8 @@ namespace EntMvc.Core.Controllers
                     {
                         ModelState.AddModelError(string.Empty, error.getMessage());
                     }
+                    // The grid searches the account (AccountNoHDF, from Can) by the NSC number typed.
+                    model.Can = model.NscNumber;
                     model.IsDisplayGrid = ModelState.IsValid;
                     break;
                 case nameof(Buttons.Clear):

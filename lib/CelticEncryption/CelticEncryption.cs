@@ -5,7 +5,7 @@ using System.Text;
 namespace CelticEncryption
 {
     /// <summary>
-    /// The algorithms EncryptData and DecryptData offer; callers pass Constants.DefaultEncryptionType.
+    /// The algorithms EncryptData and DecryptData offer; part 002 passes Constants.DefaultEncryptionType.
     /// </summary>
     public enum EncryptionType
     {

@@ -1,7 +1,7 @@
 namespace GenUtil
 {
     /// <summary>
-    /// IRP settings the data layer reads, set once by the host from its configuration.
+    /// IRP settings the data layer reads, set once by its host.
     /// </summary>
     public static class IrpSettings
     {
@@ -10,7 +10,7 @@ namespace GenUtil
     }
 
     /// <summary>
-    /// Utility settings the data layer reads, set once by the host from its configuration.
+    /// Utility settings the data layer reads, set once by its host.
     /// </summary>
     public static class UtilSettings
     {

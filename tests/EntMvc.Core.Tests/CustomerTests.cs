@@ -79,8 +79,10 @@ namespace EntMvc.Core.Tests
             Assert.Contains("Parent RIN", html.Split("validation-summary-errors")[1].Split("</div>")[0]);
             Assert.DoesNotContain(Grid, html);
             Assert.Contains(parentRin("12AB"), html);
-            // The NSC number alone is a criterion.
-            Assert.Contains(Grid, await page("Proceed", "NscNumber", "X1"));
+            // The NSC number alone is a criterion, and the account the grid searches.
+            html = await page("Proceed", "NscNumber", "X1");
+            Assert.Contains(Grid, html);
+            Assert.Contains(hidden("AccountNoHDF", "X1"), html);
             // Clear: the form comes back empty, without the grid.
             html = await page("Clear", "ParentRin", "700000001", "LegalName", "Acme");
             Assert.Contains(parentRin(""), html);

@@ -98,7 +98,7 @@ namespace Utility.Core.Util
         /// <summary>
         /// The display format of the property's value: two decimals for an amount (none for a
         /// whole-number one), Constants.DateFormat for a date, null otherwise. Adds the property's
-        /// rules to the attributes for the page's scripts: maxlength, data-filter, data-valid-chars,
+        /// rules to the attributes, for page scripts to read: maxlength, data-filter, data-valid-chars,
         /// data-invalid-chars, data-mask, data-range-min, data-range-max (a value the caller gave is kept).
         /// </summary>
         public static string getFormatForTextbox<TModel, TProperty>(this IHtmlHelper<TModel> helper, Expression<Func<TModel, TProperty>> expression,

@@ -6,7 +6,7 @@ namespace Utility.Core.Util
 {
     /// <summary>
     /// The characters a field takes. The text box carries them (data-filter, data-valid-chars,
-    /// data-invalid-chars) for the page's key filter; on the server a value holding any other
+    /// data-invalid-chars) for a page script to read; on the server a value holding any other
     /// character fails (GEN04). Blank passes.
     /// </summary>
     public abstract class cBaseTextboxFilterAttribute : ValidationAttribute

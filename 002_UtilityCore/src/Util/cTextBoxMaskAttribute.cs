@@ -4,7 +4,7 @@ using Utility.Standard.Util;
 namespace Utility.Core.Util
 {
     /// <summary>
-    /// The input mask of a text field, for the page's mask script (data-mask): 9 stands for a digit.
+    /// The input mask of a text field, carried as data-mask for a page script to read: 9 stands for a digit.
     /// cTextBoxMaskLengthValidator checks a posted value against its length.
     /// </summary>
     public class cTextBoxMaskAttribute : System.Attribute

@@ -4,7 +4,7 @@ namespace Utility.Standard.Util
 {
     /// <summary>
     /// Fixed values of the applications, and the shared services the host sets once at start
-    /// (AppUtil and the settings classes set themselves here when they are created).
+    /// (AppUtil, UtilSettings and IrpSettings set themselves here when they are created).
     /// </summary>
     public class Constants
     {

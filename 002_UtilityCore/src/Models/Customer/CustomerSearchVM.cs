@@ -5,8 +5,8 @@ using Utility.Standard.Resources;
 namespace Utility.Core.Models.Customer
 {
     /// <summary>
-    /// Criteria of the customer search page. The grid script posts Can, ParentRin and LegalName back
-    /// through hidden fields.
+    /// Criteria of the customer search page. Its grid script posts Can, ParentRin and LegalName as the
+    /// search's AccountNo, ParentRin and CustomerName through hidden fields.
     /// </summary>
     public class CustomerSearchVM : BaseViewModel
     {
