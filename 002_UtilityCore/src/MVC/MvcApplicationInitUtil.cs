@@ -17,14 +17,12 @@ namespace Utility.Core.MVC
         }
 
         /// <summary>
-        /// The settings statics are set already when AddUtilityCoreServices builds the settings,
-        /// because ConfigurePipelineForMvc reads Constants.UtilSettings before it calls this.
+        /// UtilSettings and IrpSettings set their statics when AddUtilityCoreServices builds them,
+        /// because ConfigurePipelineForMvc reads Constants.UtilSettings before it calls this; AppUtil's
+        /// constructor sets Constants.AppSettings.
         /// </summary>
         public void InitBasicComponents()
         {
-            Constants.UtilSettings = serviceProvider.GetRequiredService<IUtilSettings>();
-            Constants.IrpSettings = serviceProvider.GetRequiredService<IIrpSettings>();
-            Constants.AppSettings = serviceProvider.GetRequiredService<IAppSettings>();
             Constants.AppUtil = serviceProvider.GetRequiredService<IAppUtil>();
         }
     }

@@ -4,19 +4,13 @@ using Utility.Standard.Interface;
 namespace Utility.Standard.Util
 {
     /// <summary>
-    /// IAppSettings over the configuration section "AppSettings" (a key is read from
-    /// "AppSettings:mcs:commonKeys:{key}", else "AppSettings:{key}"). AppUtil publishes it as Constants.AppSettings.
+    /// IAppSettings over the configuration section "AppSettings" (AppSettingsSection). AppUtil publishes it as Constants.AppSettings.
     /// </summary>
-    public class AppSettings : IAppSettings
+    public class AppSettings : AppSettingsSection, IAppSettings
     {
-        private readonly IConfiguration configuration;
-
-        public AppSettings(IConfiguration configuration)
+        public AppSettings(IConfiguration configuration) : base(configuration)
         {
-            this.configuration = configuration;
         }
-
-        private string get(string key) => configuration["AppSettings:mcs:commonKeys:" + key] ?? configuration["AppSettings:" + key];
 
         public double SendTimeout => StringUtil.ConvertToInt(get("SendTimeout"));
         public double ReceiveTimeout => StringUtil.ConvertToInt(get("ReceiveTimeout"));

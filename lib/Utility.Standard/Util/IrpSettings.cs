@@ -4,20 +4,14 @@ using Utility.Standard.Interface;
 namespace Utility.Standard.Util
 {
     /// <summary>
-    /// IIrpSettings over the configuration section "AppSettings" (a key is read from
-    /// "AppSettings:mcs:commonKeys:{key}", else "AppSettings:{key}").
+    /// IIrpSettings over the configuration section "AppSettings" (AppSettingsSection).
     /// </summary>
-    public class IrpSettings : IIrpSettings
+    public class IrpSettings : AppSettingsSection, IIrpSettings
     {
-        private readonly IConfiguration configuration;
-
-        public IrpSettings(IConfiguration configuration)
+        public IrpSettings(IConfiguration configuration) : base(configuration)
         {
-            this.configuration = configuration;
             Constants.IrpSettings = this;
         }
-
-        private string get(string key) => configuration["AppSettings:mcs:commonKeys:" + key] ?? configuration["AppSettings:" + key];
 
         public string PasswordEncryptionPhase => get("PasswordEncryptionPhase");
         public string DeploymentEnvironmentVariable => get("DeploymentEnvironmentVariable");

@@ -5,11 +5,10 @@ using Utility.Standard.Interface;
 namespace Utility.Standard.Util
 {
     /// <summary>
-    /// IUtilSettings over the configuration section "AppSettings": a key is read from
-    /// "AppSettings:mcs:commonKeys:{key}", else "AppSettings:{key}". The messages come from the
-    /// catalogue Resources/ApplicationMessages.xml embedded in this assembly.
+    /// IUtilSettings over the configuration section "AppSettings" (AppSettingsSection). The messages
+    /// come from the catalogue Resources/ApplicationMessages.xml embedded in this assembly.
     /// </summary>
-    public class UtilSettings : IUtilSettings
+    public class UtilSettings : AppSettingsSection, IUtilSettings
     {
         private static readonly Lazy<Dictionary<string, XElement>> messages = new Lazy<Dictionary<string, XElement>>(() =>
         {
@@ -17,15 +16,10 @@ namespace Utility.Standard.Util
             return XDocument.Load(stream).Root.Elements("message").ToDictionary(m => (string)m.Attribute("code"));
         });
 
-        private readonly IConfiguration configuration;
-
-        public UtilSettings(IConfiguration configuration)
+        public UtilSettings(IConfiguration configuration) : base(configuration)
         {
-            this.configuration = configuration;
             Constants.UtilSettings = this;
         }
-
-        private string get(string key) => configuration["AppSettings:mcs:commonKeys:" + key] ?? configuration["AppSettings:" + key];
 
         public AppError ApplicationMessages(string code, params string[] args)
         {
