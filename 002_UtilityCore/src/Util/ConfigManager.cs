@@ -115,7 +115,7 @@ namespace Utility.Core.Util
 			// getODOWProperty all read the file named by appSettings.ConfigFile.
 			filename = this.appSettings.ConfigFile;
 			
-			// "~/xml/Config.xml" becomes ContentRootPath + "\xml\Config.xml".
+			// "~/xml/Config.xml" becomes ContentRootPath + "/xml/Config.xml", with the platform's separators.
 			srcDoc.Load(hostingEnvironment.ContentRootPath + filename.Replace("~", string.Empty).Replace('/', Path.DirectorySeparatorChar));
 			string nodeName = propertyName;
 
@@ -312,7 +312,7 @@ namespace Utility.Core.Util
 			{
 				XmlDocument srcDoc = new XmlDocument();
 				// Fee settings come from FeeConfigFilePath + "config.xml" under WebRootPath, not
-				// ContentRootPath. Example: "~/FeeConfig/" becomes "\FeeConfig\config.xml".
+				// ContentRootPath. Example: "~/FeeConfig/" becomes "/FeeConfig/config.xml".
 				srcDoc.Load(this.hostingEnvironment.WebRootPath + (this.appSettings.FeeConfigFilePath + "config.xml").Replace("~", string.Empty).Replace('/', Path.DirectorySeparatorChar));
 				string nodeName = propertyFileName;
 				// propertyFileName names the section and propertyName the key. A missing section

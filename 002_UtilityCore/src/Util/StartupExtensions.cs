@@ -95,8 +95,8 @@ namespace Utility.Core.Util
             string? xmlpath = Configuration["AppSettings:mcs:commonKeys:ConfigFileForEnv"];
             XmlDocument xml = new XmlDocument();
             // ContentRootPath is joined with no separator, so the setting must start with one. For
-            // example, "~/Config/env.xml" becomes "\Config\env.xml" after the "~" is removed and
-            // the slashes are flipped. The ConfigFileForEnv setting must exist, or Replace fails
+            // example, "~/Config/env.xml" becomes "/Config/env.xml" (with the platform's separators)
+            // after the "~" is removed. The ConfigFileForEnv setting must exist, or Replace fails
             // on null.
             xml.Load(env.ContentRootPath + xmlpath.Replace("~", string.Empty).Replace('/', Path.DirectorySeparatorChar));
             // Assumes the file's first node is the XML declaration and its next sibling is the
