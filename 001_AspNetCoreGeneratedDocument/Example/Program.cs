@@ -1,10 +1,9 @@
-using System.Reflection;
 using Utility.Core.MVC;
 using Utility.Core.Util;
 
-// The web app's folder is the content root: its appsettings.json, Config and Xml files and wwwroot.
-string webAppFolder = Assembly.GetEntryAssembly().GetCustomAttributes<AssemblyMetadataAttribute>().Single(a => a.Key == "WebAppFolder").Value;
-var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, ContentRootPath = webAppFolder });
+// dotnet run starts it in the web app's folder (RunWorkingDirectory), which is so the content root:
+// its appsettings.json, Config and Xml files and wwwroot.
+var builder = WebApplication.CreateBuilder(args);
 IConfiguration configuration = builder.Configuration;
 
 builder.Services.AddUtilityCoreServices(configuration);
