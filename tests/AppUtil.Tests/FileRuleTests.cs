@@ -35,6 +35,9 @@ public class FileRuleTests
         files = U.mergeMultiplePdfFiles(new List<KeyValuePair<int, string>> { new(1, b), new(1, a), new(2, c), new(2, b) }, dir, "k.pdf", (int)new FileInfo(b).Length);
         Assert.Equal(new[] { "k.pdf", "k_2.pdf" }, files.Select(Path.GetFileName));
         Assert.Equal(new[] { 3, 2 }, files.Select(Host.Pages));
+        string c3 = h.Pdf("mc3.pdf", PageSize.Letter, PageSize.Letter, PageSize.Letter);
+        files = U.mergeMultiplePdfFiles(new List<KeyValuePair<int, string>> { new(1, b), new(1, b), new(2, b), new(3, c3) }, dir, "n.pdf", (int)new FileInfo(c3).Length);
+        Assert.Equal(new[] { 6 }, files.Select(Host.Pages));
         files = U.mergeMultiplePdfFiles(new List<List<string>> { new() { a, b }, new() { c } }, dir, "g.pdf", 100);
         Assert.Equal(new[] { 3, 1 }, files.Select(Host.Pages));
         files = U.mergeMultiplePdfFiles(new List<List<string>> { new() { a, b }, new() { c } }, dir, "one.pdf");

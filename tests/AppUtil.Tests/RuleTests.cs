@@ -97,7 +97,8 @@ public class RuleTests
         Is("PERMITBILL05 [E] The fax number must have 10 digits.", U.faxValidate("614555"), U.faxValidate(""));
         Is("GEN1341 [E] The postal code of Mailing must have 6 characters.", U.validateZipCode("ON", "K1A 0B", " Mailing "));
         Is("ENTCLT77 [E] The ZIP code of Mailing must have at least 5 digits.,ENTCLT79 [E] The ZIP code of Mailing must contain only digits.", U.validateZipCode("OH", "43a", "Mailing"));
-        Is("GEN1231 [E] Fax must be a valid number in the format 999-999-9999.", U.validateElectronicDelivery("F", "614-555-12"));
+        Is("GEN1231 [E] Fax must be a valid number in the format 999-999-9999.", U.validateElectronicDelivery("F", "614-555-12"), U.validateElectronicDelivery("F", "6145551234"));
+        Is("GEN1226 [E] Fax is required.,GEN01 [E] Fax is required.", U.validateElectronicDelivery("F", ""));
         Is("GEN1226 [E] Printer is required.", U.validateElectronicDelivery("P", ""));
         Assert.False(U.ValidateDate("02/30/2024"));
         Assert.True(U.ValidateDate("02/29/2024"));
@@ -117,6 +118,7 @@ public class RuleTests
         Assert.False(U.isDateInRange("01/01/1899"));
         Assert.Equal(DateTime.MinValue, U.ConvertToDateTimeForDMSUrl("2024"));
         Assert.Equal((28, 29, "December"), (U.getNoOfDaysForMonth(2, 2023), U.getNoOfDaysForMonth((short)2, (short)2024), U.getMonthDesc(12)));
+        Assert.Equal(2208988800000L, U.GetEpochUTCDate(new DateTime(2040, 1, 1)));
         Assert.Equal(new DateTime(2024, 5, 17), U.GetNthWeekofMonth(new DateTime(2024, 5, 1), 3, DayOfWeek.Friday));
         Assert.Equal((new DateTime(2024, 2, 1), new DateTime(2024, 2, 29)), (U.FirstDayOfMonthFromDateTime(2, 2024), U.LastDayOfMonthFromDateTime(2, 2024)));
         Assert.Equal(new DateTime(2024, 5, 5), U.GetFirstDayOfWeek(new DateTime(2024, 5, 9, 10, 0, 0), new CultureInfo("en-US")));
@@ -135,7 +137,7 @@ public class RuleTests
         Assert.Equal(("Smith Mary Ann Jr", "Mary Smith"), (U.getIndividualCustomerNameStartedLastNM("Mary", "Smith", "Ann", "Jr"), U.getIndividualCustomerName(" Mary ", "Smith", null, "")));
         Assert.Equal(("B", "I", true, false, "Individual", "Business"), (U.getRegType("c"), U.getRegType("X"), U.isBussinesRegType("L"), U.isBussinesRegType("I"), U.DisplayCustomerTypeForGrid("I"), U.DisplayCustomerTypeForGrid("C")));
         Assert.Equal(new[] { "AMEX", "AMEX", "MASTERCARD", "MASTERCARD", "", "" }, new[] { "3456", "3799", "3600", "5500", "6011", "x" }.Select(U.getCreditCardType));
-        Assert.Equal(("RD", "BL", "", "COM", "BUS", ""), (U.getColor("RDBL", "1"), U.getColor("RDBL", "2"), U.getColor("RD", "2"), U.getVehicleClass("tt"), U.getVehicleClass("BS"), U.getVehicleClass("SD")));
+        Assert.Equal(("RD", "BL", "", "", "COM", "BUS", ""), (U.getColor("RDBL", "1"), U.getColor("RDBL", "2"), U.getColor("RD", "2"), U.getColor(null, "1"), U.getVehicleClass("tt"), U.getVehicleClass("BS"), U.getVehicleClass("SD")));
         Assert.Equal(new[] { "GROSS VEHICLE WEIGHT", "TERM", "BOOK TERM PERMIT", "VWA", "TRIP BOOK", "WESTERN REGIONAL PERMIT", "ANNUAL", "" },
             new[] { ("GV1", "F"), ("TM1", "E"), ("BT1", "F"), ("VW1", "E"), ("BS1", "E"), ("WR1", "F"), ("AN1", "E"), ("XX", "F") }.Select(p => U.getPermitCategory(p.Item1, p.Item2)));
         Assert.Equal(("AzureAd", "Okta", "Okta", ""), (U.getAuthenticationbyUserType("I"), U.getAuthenticationbyUserType("E"), U.getAuthenticationbyUserType("W"), U.getAuthenticationbyUserType("X")));
@@ -150,8 +152,8 @@ public class RuleTests
         var doc = new XmlDocument();
         doc.LoadXml("<a><b><c>x</c></b><d>y</d></a>");
         Assert.Equal(("c", "d", null), (U.findXmlNode(doc, "c").Name, U.findXmlNode(doc, "d", "y").Name, U.findXmlNode(doc, "e")));
-        var jur = U.DeSerializeObject(U.SerializeObject(new CdJurDto { Jur = "ON", JurName = "Ontario" }), new CdJurDto());
-        Assert.Equal(("ON", "Ontario"), (jur.Jur, jur.JurName));
+        var jur = U.DeSerializeObject(U.SerializeObject(new CdJurDto { Jur = "QC", JurName = "Permis spécial Québec" }), new CdJurDto());
+        Assert.Equal(("QC", "Permis spécial Québec"), (jur.Jur, jur.JurName));
         Assert.Null(U.DeserializeCmvsSessionContext(" "));
         Assert.Equal("<r><x>1</x></r>", U.cleanReqResponse("<r xmlns=\"urn:a\"><x xmlns:p=\"urn:b\">1</x></r>"));
         Assert.Equal("null", U.InvokeMethods(null));
@@ -187,6 +189,8 @@ public class RuleTests
         Assert.Throws<Exception>(() => U.ReadJsonFile<CdJurDto>(h.P("none.json")));
         h.Http(c => { c.Request.Scheme = "https"; c.Request.ContentType = "application/x-www-form-urlencoded"; c.Request.Form = new FormCollection(new() { ["acct"] = "9" }); });
         Assert.Equal(("9", null, null, "https://"), (U.getFormPostValue("acct"), U.getFormPostValue("x"), U.getQueryStringValue("x"), U.getUrlScheme()));
+        h.Http(c => { });
+        Assert.Null(U.getFormPostValue("acct"));
     }
 
     [Fact]
@@ -204,12 +208,15 @@ public class RuleTests
         DataTable merged = U.MergeTablesWithEqualRowsCount(new List<DataTable> { T("A", "a0", "a1"), T("B", "b0", "b1"), T("C", "c0", "c1") });
         Assert.Equal(new[] { "Id", "A", "B", "C" }, merged.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
         Assert.Equal(new object[] { 1, "a1", "b1", "c1" }, merged.Rows[1].ItemArray);
+        DataTable counts = U.ToDataTable(new List<DenominationVo> { new() { billCoin = "5" } });
+        Assert.Equal((typeof(int), DBNull.Value), (counts.Columns["billAmt"].DataType, counts.Rows[0]["billAmt"]));
     }
 
     [Fact]
     public void Waf_DecodeBranchesAndUnpackWithoutPackedFields()
     {
         Assert.Equal(("<b>", "HEX_ZZ", "", "HEX_"), (U.decodeUnsafeHtml(" &lt;b&gt; "), U.decodeUnsafeHtml("HEX_ZZ"), U.decodeUnsafeHtml(null), U.toWafSafeHex(null)));
+        Assert.Equal(@"C:\users\fleet.txt é", U.DecodeEncodedNonAsciiCharacters(@"C:\users\fleet.txt \u00E9"));
         Assert.False(U.unpackWafFields(h.Http(c => { }).Request));
         var ctx = h.Http(c => { c.Request.ContentType = "application/x-www-form-urlencoded"; c.Request.Form = new FormCollection(new() { ["a"] = "1" }); });
         Assert.False(U.unpackWafFields(ctx.Request));
@@ -224,12 +231,13 @@ public class RuleTests
         U.getSmallLengthUnitToBigLengthUnit(0, out string zero);
         Assert.Equal(("2", "", "12' ", "6\" ", "L' L\"", 12.5m), (ft, inch, lf, li, zero, U.getTotalFeetOrMtrFromFeetInchOrMtrCm("12", "6")));
         Assert.Equal((39, 2.54m, 1000, 2097152L), (U.getInchFromMetre(1), U.getMetreFromInch(100), U.getPoundFromKg(454), U.convertMegabytetoBytes(2)));
-        Assert.Equal(new[] { "st", "rd", "th", "th", "" }, new[] { 1, 3, 4, 11 }.Select(U.getOrdinalNumberSuffix).Append(U.DigitToWord("12")));
+        Assert.Equal(new[] { "st", "rd", "th", "th", "st", "nd", "rd", "st", "st", "th", "th", "th", "" }, new[] { 1, 3, 4, 11, 21, 22, 23, 31, 101, 111, 112, 113 }.Select(U.getOrdinalNumberSuffix).Append(U.DigitToWord("12")));
         string suffix = null, number = null; int sp = 0, np = 0;
         U.getSuffix("ABC123", ref suffix, ref sp, ref number, ref np);
         Assert.Equal(("ABC", 0, "123", 3), (suffix, sp, number, np));
         Assert.Equal(new[] { "#a3e1d4", "#dedede" }, U.UniqColorList(2));
         Assert.All(new[] { U.UniqColorList(12), U.UniqColorList(12, true) }, l => Assert.Equal(12, l.Distinct().Count(c => c.Length == 7 && c[0] == '#')));
+        Assert.Equal(8, U.UniqColorList(8, true).Distinct().Count());
         var jurs = new List<WeightDto> { new() { Juris = "ON" }, new() { Juris = "TX" }, new() { Juris = "OH" }, new() { Juris = "AL" }, new() { Juris = "AB" } };
         jurs.Sort(U.SortByJuris);
         Assert.Equal(new[] { "OH", "AL", "TX", "AB", "ON" }, jurs.Select(j => j.Juris));

@@ -31,7 +31,7 @@ namespace EntMvc.Core.Tests
         public async Task Partial_renders_the_count_rows_and_the_named_totals(string index, string currency, string rows)
         {
             string[] faces = { "100", "20", "2", "1", "0.25", "0.01" };
-            var model = faces.Select(f => new Denomination(new DenominationVo { billCoin = f, billAmt = f == "20" ? 3 : null })).ToList();
+            var model = faces.Select(f => new Denomination(new DenominationVo { billCoin = f, billAmt = f == "20" ? 3 : f == "0.25" ? 4 : null })).ToList();
 
             using IServiceScope scope = app.Services.CreateScope();
             IServiceProvider services = scope.ServiceProvider;
@@ -58,6 +58,7 @@ namespace EntMvc.Core.Tests
             Assert.All(shown, m => Assert.Equal(faces[int.Parse(m.Groups[1].Value)], m.Groups[2].Value));
             Assert.Contains("name=\"Den[1].billAmt\" title=\"" + AppResources.CashDrawerDenBillTitle + " 20 " + AppResources.CashDrawerCount + "\" type=\"text\" value=\"3\"", table);
             Assert.Contains("name=\"Den[1].denTotal\" readonly=\"readonly\" title=\"" + AppResources.lblTotal + "\" type=\"text\" value=\"60.00\"", table);
+            Assert.Equal(currency == "CAD", table.Contains("name=\"Den[4].denTotal\" readonly=\"readonly\" title=\"" + AppResources.lblTotal + "\" type=\"text\" value=\"1.00\""));
             Assert.Contains("<th width=\"40%\">\r\n" + (currency == "CAD" ? AppResources.CashDrawerDenoHead : AppResources.lblUsdTotalForCanada), table);
             Assert.Contains("id=\"Den_DenominationCash" + index + "\" name=\"Den.DenominationCash" + index + "\" readonly=\"readonly\"", table);
             Assert.Contains("onclick=\"javascript: btnAddClick" + index + "();\"", table);

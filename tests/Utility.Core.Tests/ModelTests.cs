@@ -19,7 +19,8 @@ namespace Utility.Core.Tests
             Assert.Equal("60.00", twenties.denTotal.ToString());
             DenominationVo vo = twenties.ToDenominationVo();
             Assert.Equal(("20", (int?)3, 60m), (vo.billCoin, vo.billAmt, vo.denTotal));
-            Assert.Equal(20m, new Denomination(new DenominationVo { billCoin = "5", billAmt = 4 }).denTotal);
+            Assert.Equal("1.00", new Denomination(new DenominationVo { billCoin = "0.25", billAmt = 4 }).denTotal.ToString());
+            Assert.Equal("1.00", new Denomination("0.25", 4).denTotal.ToString());
             Assert.Equal(0m, new Denomination(new DenominationVo { billCoin = "5", billAmt = null }).denTotal);
         }
 

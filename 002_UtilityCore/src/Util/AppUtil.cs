@@ -1577,7 +1577,7 @@ namespace Utility.Core.Util
             {
                 appError.addAppErrors(ValidateForRequiredField("Fax", delVal));
                 string[] faxo = { "", "", "" };
-                faxo = delVal.Split('-');
+                faxo = (delVal + "--").Split('-');
                 appError.addAppErrors(ValidateFaxNbr("Fax", faxo[0], faxo[1], faxo[2]));
             }
             else if (StringUtil.equalsIgnoreCase(delType, "E"))
@@ -1600,10 +1600,7 @@ namespace Utility.Core.Util
             MemoryStream memorystream = new MemoryStream();
             xmlSer.Serialize(memorystream, obj);
             byte[] charData = memorystream.ToArray();
-            foreach (byte item in charData)
-            {
-                xmlString.Append((char)item);
-            }
+            xmlString.Append(System.Text.Encoding.UTF8.GetString(charData));
             memorystream.Close();
             return xmlString.ToString();
         }
@@ -1613,7 +1610,7 @@ namespace Utility.Core.Util
             XmlDocument xDoc = new XmlDocument();
             xDoc.LoadXml(xmlstring);
             XmlSerializer xmlserilizer = new XmlSerializer(obj.GetType());
-            byte[] charData = System.Text.Encoding.ASCII.GetBytes(xDoc.InnerXml);
+            byte[] charData = System.Text.Encoding.UTF8.GetBytes(xDoc.InnerXml);
             MemoryStream memorystream = new MemoryStream(charData);
             obj = (T)xmlserilizer.Deserialize(memorystream);
             return obj;
@@ -2457,8 +2454,8 @@ namespace Utility.Core.Util
                             }
                         }
                         copyContent.AddPage(importPage);
+                        currKey = files[index].Key;
                     }
-                    currKey = files[index].Key;
                 }
                 index++;
             }
@@ -2818,7 +2815,7 @@ namespace Utility.Core.Util
         public string getColor(string color, string vehicleColorNo)
         {
             string retVal = string.Empty;
-            if (!StringUtil.isBlank(color) || !StringUtil.isBlank(vehicleColorNo))
+            if (!StringUtil.isBlank(color) && !StringUtil.isBlank(vehicleColorNo))
             {
                 if (color.Length >= 2)
                 {
@@ -3243,7 +3240,7 @@ namespace Utility.Core.Util
             DateTime temp = new DateTime(date.Year, date.Month, date.Day, date.Hour, date.Minute, date.Second, DateTimeKind.Utc);
             DateTime startTime = Convert.ToDateTime("1/1/1970 0:00:00 AM");
             TimeSpan timeSpan = temp.Subtract(startTime);
-            double val = (((((timeSpan.Days * 24) + timeSpan.Hours) * 60) + timeSpan.Minutes) * 60) + timeSpan.Seconds;
+            double val = (((((timeSpan.Days * 24L) + timeSpan.Hours) * 60) + timeSpan.Minutes) * 60) + timeSpan.Seconds;
             val = val * 1000;
             return Convert.ToInt64(val);
         }
@@ -3304,7 +3301,7 @@ namespace Utility.Core.Util
             List<string> retColorList = new List<string>();
             if (isAODATheme)
             {
-                if (noOfColorToGenerate > 10)
+                if (noOfColorToGenerate > 6)
                 {
                     SecureRandom obj = new SecureRandom();
                     for (int i = 0; i < noOfColorToGenerate; i++)
@@ -3393,22 +3390,15 @@ namespace Utility.Core.Util
         }
         public string getOrdinalNumberSuffix(int num)
         {
-            int digit = 1;
-            int baseDigit = 0;
-            for (int digitFactor = 0; digitFactor < num.ToString().Length; digitFactor++)
-            {
-                digit = digit * 10;
-            }
-            baseDigit = digit / 10;
-            switch (num % baseDigit)
+            switch (num % 100)
             {
                 case 11:
                 case 12:
                 case 13:
-                    return num.ToString() + "th";
+                    return "th";
                 default:
                     if (num > 0)
-                        switch (num % digit)
+                        switch (num % 10)
                         {
                             case 1:
                                 return "st";
@@ -3702,7 +3692,7 @@ namespace Utility.Core.Util
             string retVal = string.Empty;
             retVal = Regex.Replace(
                 value,
-                @"\\u(?<Value>[a-zA-Z0-9]{4})",
+                @"\\u(?<Value>[a-fA-F0-9]{4})",
                 m =>
                 {
                     return ((char)int.Parse(m.Groups["Value"].Value,
@@ -4239,7 +4229,7 @@ namespace Utility.Core.Util
         public string getFormPostValue(string key)
         {
             string value = null;
-            if (httpContextAccessor.HttpContext != null && httpContextAccessor.HttpContext.Request.Form != null && httpContextAccessor.HttpContext.Request.Form[key].Count > 0)
+            if (httpContextAccessor.HttpContext != null && httpContextAccessor.HttpContext.Request.HasFormContentType && httpContextAccessor.HttpContext.Request.Form[key].Count > 0)
             {
                 value = httpContextAccessor.HttpContext.Request.Form[key].ToArray()[0];
             }
@@ -4404,7 +4394,7 @@ namespace Utility.Core.Util
             for (int i = 0; i < props.Count; i++)
             {
                 PropertyDescriptor prop = props[i];
-                dt.Columns.Add(prop.Name, prop.PropertyType);
+                dt.Columns.Add(prop.Name, Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType);
             }
             object[] values = new object[props.Count];
             foreach (T item in data)

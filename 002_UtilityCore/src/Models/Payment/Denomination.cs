@@ -17,7 +17,7 @@ namespace Utility.Core.Models.Payment
         public Denomination() { }
 
         /// <summary>
-        /// The total is the count times the face value as an int, e.g. "20" and 3 give 60. A null
+        /// The total is the count times the face value as a decimal, e.g. "0.25" and 4 give 1.00. A null
         /// count gives null, which Convert.ToDecimal turns into 0.
         /// </summary>
         public Denomination(DenominationVo denominationVo)
@@ -25,7 +25,7 @@ namespace Utility.Core.Models.Payment
             billCoin = denominationVo.billCoin;
             billAmt = denominationVo.billAmt;
 
-            denTotal = Convert.ToDecimal(denominationVo.billAmt * StringUtil.ConvertToInt(billCoin));
+            denTotal = Convert.ToDecimal(denominationVo.billAmt * StringUtil.ConvertToDecimal(billCoin));
         }
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace Utility.Core.Models.Payment
             this.billCoin = billCoin;
             this.billAmt = billAmt;
             // Passing through "0.00" fixes the scale at 2, e.g. 3 × 20 gives 60.00.
-            denTotal = Convert.ToDecimal((billAmt * StringUtil.ConvertToInt(billCoin)).ToString("0.00"));
+            denTotal = Convert.ToDecimal((billAmt * StringUtil.ConvertToDecimal(billCoin)).ToString("0.00"));
         }
 
         public string billCoin { get; set; }
