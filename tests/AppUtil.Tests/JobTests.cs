@@ -33,7 +33,9 @@ public class JobTests
     {
         Assert.Equal(0, U.ValidateYear("2024").size());
         Assert.Equal("GEN1225 [E] Model Year must be between 2000 and 2030.", U.ValidateYear("1995", "Model Year").ToString());
+        var clock = System.Diagnostics.Stopwatch.StartNew();
         Assert.Equal(0, U.ValidateEmailId("E-mail", "jane.doe@example.com").size());
+        Assert.True(clock.ElapsedMilliseconds < 3000);
         Assert.Equal("IRPPAY02 [E] E-mail is not a valid e-mail address.", U.ValidateEmailId("E-mail", "jane.doe.example.com").ToString());
     }
 

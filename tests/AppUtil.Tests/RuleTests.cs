@@ -95,7 +95,7 @@ public class RuleTests
         Is("GEN05 [E] Field must be between 01/01/2000 and 12/31/2030.", U.ValidateDate(F, "01/31/1800"), U.ValidateDate(F, new DateTime(2101, 1, 1)));
         Is("ENTUSER06 [E] Field must be a valid date and time in MM/DD/YYYY HH:MM:SS format.", U.ValidateDateTime(F, "13/01/2024 10:00:00"));
         Is("PERMITBILL05 [E] The fax number must have 10 digits.", U.faxValidate("614555"), U.faxValidate(""));
-        Is("GEN1341 [E] The postal code of Mailing must have 6 characters.", U.validateZipCode("ON", "K1A 0B", " Mailing "));
+        Is("GEN1341 [E] The postal code of Mailing must have 6 characters, as A9A9A9.", U.validateZipCode("ON", "K1A 0B", " Mailing "));
         Is("ENTCLT77 [E] The ZIP code of Mailing must have at least 5 digits.,ENTCLT79 [E] The ZIP code of Mailing must contain only digits.", U.validateZipCode("OH", "43a", "Mailing"));
         Is("GEN1231 [E] Fax must be a valid number in the format 999-999-9999.", U.validateElectronicDelivery("F", "614-555-12"), U.validateElectronicDelivery("F", "6145551234"));
         Is("GEN1226 [E] Fax is required.,GEN01 [E] Fax is required.", U.validateElectronicDelivery("F", ""));

@@ -28,7 +28,7 @@ namespace Startup.Tests
             Assert.Equal(" ", config.getProperty("app", "Z"));
             Assert.Throws<KeyNotFoundException>(() => config.getProperty("none", "A"));
 
-            TestHost.Write(dir, "Xml/Config.xml", TestHost.Xml("<app><add key=\"A\" value=\"9\"/></app>"));
+            TestHost.Write(dir, "Xml/Config.xml", TestHost.Xml("<!-- app --><app><add key=\"A\" value=\"9\"/></app><!-- end -->"));
             Assert.Equal("1", config.getProperty("app", "A"));
             Assert.Same(config.CacheConfigMessage("x"), config.CacheConfigMessage("y"));
             Assert.Equal("9", config.getENTProperty("app", "A"));

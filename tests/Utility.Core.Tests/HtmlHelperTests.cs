@@ -65,12 +65,12 @@ namespace Utility.Core.Tests
         public void Grid_buttons_and_dropdown_postback_call_the_grid_scripts()
         {
             var html = customer();
-            Assert.Equal("<input id='btnSelectCustomerUpdateGrid\"+full[4]+\"' type='button' class='btn-warning btn-w-m btn'  value='Select'  onclick=javascript:formGridSubmit(event,'Select','CustomerUpdateGrid','0','\"+full[4]+\"',document.getElementsByTagName('form')[0]);></input>",
+            Assert.Equal("<input id='btnSelectCustomerUpdateGrid\"+full[4]+\"' type='button' class='btn-warning btn-w-m btn'  value='Select'  onclick='javascript:formGridSubmit(event,&#39;Select&#39;,&#39;CustomerUpdateGrid&#39;,&#39;0&#39;,&#39;\"+full[4]+\"&#39;,document.getElementsByTagName(&#39;form&#39;)[0]);'></input>",
                 S(html.cGridButton(Buttons.Select, "CustomerUpdateGrid", 0, "\"+full[4]+\"", "Select")));
-            Assert.Equal("<a id='lnkEditGridA7' class='row'  href=javascript:ok()&&formGridSubmit(null,'Edit','Grid','2','A7',document.getElementsByTagName('form')[0]);>Edit</a>",
-                S(html.cGridButton(Buttons.Edit, "Grid", 2, "A7", "Edit", "ok()&&", ButtonType.LinkButton, new { @class = "row" })));
-            Assert.Contains("id='lnkViewGrid9' class='btn btn-outline btn-success'  href=javascript:formGridSubmit(null,'View','Grid','3','9',", S(html.cGridButton(Buttons.View, "Grid", 3, "9", "", ButtonType.ViewButton)));
-            Assert.Contains("href=javascript:DownloadReportFile(null,'Download','Grid','1','r.pdf',", S(html.cGridButton(Buttons.Download, "Grid", 1, "r.pdf", "", ButtonType.DownloadButton)));
+            Assert.Equal("<a id='lnkEditGridA7' class='row'  href='javascript:confirm(&#39;Save row?&#39;)&&formGridSubmit(null,&#39;Edit&#39;,&#39;Grid&#39;,&#39;2&#39;,&#39;A7&#39;,document.getElementsByTagName(&#39;form&#39;)[0]);'>Edit</a>",
+                S(html.cGridButton(Buttons.Edit, "Grid", 2, "A7", "Edit", "confirm('Save row?')&&", ButtonType.LinkButton, new { @class = "row" })));
+            Assert.Contains("id='lnkViewGrid9' class='btn btn-outline btn-success'  href='javascript:formGridSubmit(null,&#39;View&#39;,&#39;Grid&#39;,&#39;3&#39;,&#39;9&#39;,", S(html.cGridButton(Buttons.View, "Grid", 3, "9", "", ButtonType.ViewButton)));
+            Assert.Contains("href='javascript:DownloadReportFile(null,&#39;Download&#39;,&#39;Grid&#39;,&#39;1&#39;,&#39;r.pdf&#39;,", S(html.cGridButton(Buttons.Download, "Grid", 1, "r.pdf", "", ButtonType.DownloadButton)));
 
             Assert.Equal(" formSubmitDropdown(event, 'DropDownChange','State',document.forms[0],'IL');", S(html.CCustomSubmit(Buttons.DropDownChange, "State", "IL")));
             Assert.Equal(" formSubmitDropdown(event, 'DropDownChange','State',document.forms[0],this.value);", S(html.CCustomSubmit(Buttons.DropDownChange, "State", "this.value", true)));

@@ -1474,11 +1474,10 @@ namespace Utility.Core.Util
                 threadToKill = Thread.CurrentThread;
                 action(emilId);
             };
-            Task.Run(() =>
+            if (!Task.Run(wrappedAction).Wait(timeoutMilliseconds))
             {
-                wrappedAction();
-                Task.Delay(timeoutMilliseconds).Wait();
-            }).Wait();
+                throw new TimeoutException();
+            }
         }
 
         private void ValidateForFourSeconds(string emailId)
@@ -1663,6 +1662,10 @@ namespace Utility.Core.Util
                              StringUtil.isNumeric(temp.Substring(3, 1)) && StringUtil.isAlpha(temp.Substring(4, 1)) && StringUtil.isNumeric(temp.Substring(5, 1)))
                         {
 
+                        }
+                        else
+                        {
+                            appErrors.addAppError(utilSettings.ApplicationMessages(Constants.ErrorMessages.GEN1341, new string[] { address.Trim() }));
                         }
                     }
                 }
@@ -2456,6 +2459,7 @@ namespace Utility.Core.Util
                         copyContent.AddPage(importPage);
                         currKey = files[index].Key;
                     }
+                    pdfFile.Close();
                 }
                 index++;
             }
@@ -2521,6 +2525,7 @@ namespace Utility.Core.Util
                                 }
                             }
                         }
+                        pdfFile.Close();
                     }
 
                 }

@@ -471,37 +471,37 @@ namespace Utility.Core.Util
             if (buttonType == ButtonType.LinkButton)
             {
                 string href_ = @"javascript:" + confirmJavascript + "formGridSubmit(null,'" + button.ToString() + "','" + target + "','" + index.ToString() + "','" + commandArgument + "',document.getElementsByTagName('form')[0]);";
-                stringBuilder.Append("<a id='lnk" + button.ToString() + target + commandArgument + "' " + attributesHtmlString + " href=" + href_ + ">" + buttonText + "</a>");
+                stringBuilder.Append("<a id='lnk" + button.ToString() + target + commandArgument + "' " + attributesHtmlString + " href='" + href_.Replace("'", "&#39;") + "'>" + buttonText + "</a>");
             }
             else if (buttonType == ButtonType.SelectButton)
             {
                 string href_ = @"javascript:" + confirmJavascript + "formGridSubmit(null,'" + button.ToString() + "','" + target + "','" + index.ToString() + "','" + commandArgument + "',document.getElementsByTagName('form')[0]);";
-                stringBuilder.Append("<a title='Select' class='btn btn-sm btn-outline btn-success grid-icon' id='lnk" + button.ToString() + target + commandArgument + "' " + attributesHtmlString + " href=" + href_ + "><i class='fa fa-check-square-o'><span class='hide'>Select</span></i></a>");
+                stringBuilder.Append("<a title='Select' class='btn btn-sm btn-outline btn-success grid-icon' id='lnk" + button.ToString() + target + commandArgument + "' " + attributesHtmlString + " href='" + href_.Replace("'", "&#39;") + "'><i class='fa fa-check-square-o'><span class='hide'>Select</span></i></a>");
             }
             else if (buttonType == ButtonType.ViewButton)
             {
                 string href_ = @"javascript:" + confirmJavascript + "formGridSubmit(null,'" + button.ToString() + "','" + target + "','" + index.ToString() + "','" + commandArgument + "',document.getElementsByTagName('form')[0]);";
-                stringBuilder.Append("<a title='View' class='btn btn-sm btn-outline btn-success grid-icon' id='lnk" + button.ToString() + target + commandArgument + "' " + attributesHtmlString + " href=" + href_ + "><i class='fa fa-eye' ><span class='hide'>View</span></i></a>");
+                stringBuilder.Append("<a title='View' class='btn btn-sm btn-outline btn-success grid-icon' id='lnk" + button.ToString() + target + commandArgument + "' " + attributesHtmlString + " href='" + href_.Replace("'", "&#39;") + "'><i class='fa fa-eye' ><span class='hide'>View</span></i></a>");
             }
             else if (buttonType == ButtonType.DeleteButton)
             {
                 string href_ = @"javascript:" + confirmJavascript + "formGridSubmit(null,'" + button.ToString() + "','" + target + "','" + index.ToString() + "','" + commandArgument + "',document.getElementsByTagName('form')[0]);";
-                stringBuilder.Append("<a title='Delete' class='btn btn-sm btn-outline btn-success grid-icon'  id='lnk" + button.ToString() + target + commandArgument + "' " + attributesHtmlString + " href=" + href_ + "><i class='fa fa-trash' ><span class='hide'>Delete</span></i></a>");
+                stringBuilder.Append("<a title='Delete' class='btn btn-sm btn-outline btn-success grid-icon'  id='lnk" + button.ToString() + target + commandArgument + "' " + attributesHtmlString + " href='" + href_.Replace("'", "&#39;") + "'><i class='fa fa-trash' ><span class='hide'>Delete</span></i></a>");
             }
             else if (buttonType == ButtonType.EditButton)
             {
                 string href_ = @"javascript:" + confirmJavascript + "formGridSubmit(null,'" + button.ToString() + "','" + target + "','" + index.ToString() + "','" + commandArgument + "',document.getElementsByTagName('form')[0]);";
-                stringBuilder.Append("<a title='Edit' class='btn btn-sm btn-outline btn-success grid-icon'  id='lnk" + button.ToString() + target + commandArgument + "' " + attributesHtmlString + " href=" + href_ + "><i class='fa fa-edit' ><span class='hide'>Edit</span></i></a>");
+                stringBuilder.Append("<a title='Edit' class='btn btn-sm btn-outline btn-success grid-icon'  id='lnk" + button.ToString() + target + commandArgument + "' " + attributesHtmlString + " href='" + href_.Replace("'", "&#39;") + "'><i class='fa fa-edit' ><span class='hide'>Edit</span></i></a>");
             }
             else if (buttonType == ButtonType.DownloadButton)
             {
                 string href_ = @"javascript:" + confirmJavascript + "DownloadReportFile(null,'" + button.ToString() + "','" + target + "','" + index.ToString() + "','" + commandArgument + "',document.getElementsByTagName('form')[0]);";
-                stringBuilder.Append("<a title='Download' class='btn btn-sm btn-outline btn-success grid-icon' id='lnk" + button.ToString() + target + commandArgument + "' " + attributesHtmlString + " href=" + href_ + "><i class='fa fa-floppy-o' ><span class='hide'>Download</span></i></a>");
+                stringBuilder.Append("<a title='Download' class='btn btn-sm btn-outline btn-success grid-icon' id='lnk" + button.ToString() + target + commandArgument + "' " + attributesHtmlString + " href='" + href_.Replace("'", "&#39;") + "'><i class='fa fa-floppy-o' ><span class='hide'>Download</span></i></a>");
             }
             else
             {
                 string href_ = @"javascript:" + confirmJavascript + "formGridSubmit(event,'" + button.ToString() + "','" + target + "','" + index.ToString() + "','" + commandArgument + "',document.getElementsByTagName('form')[0]);";
-                stringBuilder.Append("<input id='btn" + button.ToString() + target + commandArgument + "' type='" + buttonType.ToString() + "' " + attributesHtmlString + " value='" + buttonText + "'  onclick=" + href_ + "></input>");
+                stringBuilder.Append("<input id='btn" + button.ToString() + target + commandArgument + "' type='" + buttonType.ToString() + "' " + attributesHtmlString + " value='" + buttonText + "'  onclick='" + href_.Replace("'", "&#39;") + "'></input>");
             }
             return new HtmlString(stringBuilder.ToString());
         }

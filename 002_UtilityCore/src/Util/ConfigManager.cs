@@ -158,9 +158,8 @@ namespace Utility.Core.Util
 				XmlDocument srcDoc = new XmlDocument();
 				srcDoc.Load(hostingEnvironment.ContentRootPath + filename.Replace("~", string.Empty).Replace('/', Path.DirectorySeparatorChar));
 
-				// ChildNodes also returns comment nodes, each stored under the name "#comment", so
-				// two comments in the root make Add throw.
-				XmlNodeList node_List = srcDoc.FirstChild.NextSibling.ChildNodes;
+				// Only the root's elements are read, so comments in the root are passed over.
+				XmlNodeList node_List = srcDoc.FirstChild.NextSibling.SelectNodes("*");
 
 				if (node_List.Count > 0)
 				{

@@ -75,7 +75,7 @@ namespace Utility.Core.Util
 			List<string> helpContents = new List<string>();
 
 			//Read the help file.
-			TextReader tr = new System.IO.StreamReader(Constants.AppUtil.getPhysicalPath("~/Xml/HelpVo.xml"));
+			using TextReader tr = new System.IO.StreamReader(Constants.AppUtil.getPhysicalPath("~/Xml/HelpVo.xml"));
 			// The XML file is read and deserialised again on every call. Unlike getHelpFile, this
 			// method needs a non-null context.
 			HelpVo helpVo = SerializationUtil.DeSerializeObject<HelpVo>(tr.ReadToEnd(), new HelpVo());
