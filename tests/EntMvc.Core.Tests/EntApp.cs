@@ -31,7 +31,7 @@ namespace EntMvc.Core.Tests
 
         protected override void ConfigureWebHost(IWebHostBuilder builder)
         {
-            builder.UseSolutionRelativeContentRoot("001_AspNetCoreGeneratedDocument", AppContext.BaseDirectory, "EntMvc.slnx");
+            builder.UseSolutionRelativeContentRoot("EntMvc.Core", AppContext.BaseDirectory, "EntMvc.slnx");
             builder.UseSetting("ConnectionStrings:MainDatabase", "Data Source=" + Db + ";Connect Timeout=1");
         }
 

@@ -108,7 +108,7 @@ namespace Startup.Tests
         {
             string root = AppContext.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "EntMvc.slnx"))) root = Path.GetDirectoryName(root);
-            root = Path.Combine(root, "001_AspNetCoreGeneratedDocument");
+            root = Path.Combine(root, "EntMvc.Core");
             using IHost host = TestHost.Start(root, "ENT", TestHost.Folder());
             var schemes = await host.Services.GetRequiredService<IAuthenticationSchemeProvider>().GetAllSchemesAsync();
             Assert.Equal("Cookies", Assert.Single(schemes).Name);
