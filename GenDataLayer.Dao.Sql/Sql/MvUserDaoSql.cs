@@ -72,7 +72,7 @@ namespace GenDataLayer.Dao.Sql
                 * ResultSet object should already be set to the correct row (via next(), etc)
                 * before this method is called.
                 *
-                * @param drcomes the database row which is used to create the dto object.
+                * @param dr  the database row which is used to create the dto object.
                 * @return a mvUserDto DTO with all of its values set from the resultset.  Returns
                 * null if the ResultSet object is null.
                 */
