@@ -79,7 +79,7 @@ namespace Utility.Core.Util
                     }
                     else
                     {
-                        string displayStr = IsAmount && IsCurrency ? AppResources.lblDollar + string.Format("{0:0.00}", StringUtil.ConvertToDecimal((string.Concat(metadata.Model, string.Empty))))
+                        string displayStr = IsAmount && IsCurrency ? AppResources.lblDollar + string.Format("{0:0.00}", StringUtil.ConvertToDecimal(metadata.Model + string.Empty))
                                                                     : format != null ? helper.Encode(string.Format(format, metadata.Model)) : helper.DisplayFor(expression).ToHtmlString();
                         if (metadata.Model is DateTime)
                         {
@@ -1316,10 +1316,10 @@ namespace Utility.Core.Util
                 ht.addToAttributesDictionary("class", "widthForFeetInchAndOther3Chars");
                 string strInch = helper.cNameFor(expressionInch).ToString();
                 if (parentPropertyName.isNotBlank()) strInch = parentPropertyName + "." + strInch;
-                var strInch_ = strInch.Replace('[', '_').Replace(']', '_').Replace('.', '_');
+                var inchId = strInch.Replace('[', '_').Replace(']', '_').Replace('.', '_');
                 ht.Add("Name", strInch);
                 sb.Append(helper.cTextBoxFor(expressionInch, ht));
-                sb.Append(helper.cLabelFor(expressionInch, AppResources.lblIn, new { @class = "noMandatoryStar", @for = strInch_ }));
+                sb.Append(helper.cLabelFor(expressionInch, AppResources.lblIn, new { @class = "noMandatoryStar", @for = inchId }));
             }
             return new HtmlString(sb.ToString());
         }

@@ -220,7 +220,7 @@ namespace Utility.Core.Util
 		/// </summary>
 		private Dictionary<string, Dictionary<string, string>> getDictionaryForConfigFileAndEnvConfigFileCache(String configFile, string configFileForEnv)
 		{
-			Dictionary<string, Dictionary<string, string>> configReslt =
+			Dictionary<string, Dictionary<string, string>> configResult =
 			  getdictionaryforConfigFileCache(configFile);
 			Dictionary<string, Dictionary<string, string>> configEnvResult = new Dictionary<string, Dictionary<string, string>>();
 			// An empty environment file name skips the merge and returns the base settings
@@ -233,9 +233,9 @@ namespace Utility.Core.Util
 
 			foreach (KeyValuePair<string, Dictionary<string, string>> entry in configEnvResult)
 			{
-				if (configReslt.ContainsKey(entry.Key))
+				if (configResult.ContainsKey(entry.Key))
 				{
-					Dictionary<string, string> dic = configReslt[entry.Key];
+					Dictionary<string, string> dic = configResult[entry.Key];
 					foreach (KeyValuePair<string, string> entry2 in entry.Value)
 					{
 						if (dic.ContainsKey(entry2.Key))
@@ -251,13 +251,13 @@ namespace Utility.Core.Util
 				}
 				else
 				{
-					configReslt.Add(entry.Key, entry.Value);
+					configResult.Add(entry.Key, entry.Value);
 				}
 
 
 			}
 
-			return configReslt;
+			return configResult;
 		}
 
 		public Dictionary<string, string> getDictionary(string propertyFileName)
@@ -300,7 +300,7 @@ namespace Utility.Core.Util
 		public int getIntValue(string propertyFileName, string propertyName)
 		{
 			// A missing key returns "", and Convert.ToInt32 throws FormatException on it.
-			int returnValue = (int)System.Convert.ToInt32(getPropertyFees(propertyFileName, propertyName));
+			int returnValue = System.Convert.ToInt32(getPropertyFees(propertyFileName, propertyName));
 			return returnValue;
 		}
 

@@ -94,7 +94,7 @@ namespace Utility.Core.Util
 			}
 
 			// A blank type is treated as enterprise, the same as in getHelpFile.
-			var applicationType = (StringUtil.isBlank(context.ApplicationType) ) == true ? "ENT" : context.ApplicationType;
+			var applicationType = StringUtil.isBlank(context.ApplicationType) ? "ENT" : context.ApplicationType;
 
 			if (applicationType.Equals("IRP"))
 			{

@@ -107,15 +107,15 @@ namespace Utility.Core.Util
             {
                 if (xn.Name == "config")
                 {
-                    foreach (System.Xml.XmlNode ts in xn.ChildNodes)
+                    foreach (System.Xml.XmlNode node in xn.ChildNodes)
                     {
-                        if (ts.Name == "add" && ts.Attributes["key"]?.Value == "IdentityServerEnabled")
+                        if (node.Name == "add" && node.Attributes["key"]?.Value == "IdentityServerEnabled")
                         {
                             // Only the exact value "Y" enables external sign-in. A missing
                             // attribute or any other text leaves it false. The break leaves only
                             // the inner loop, so a later config element can still overwrite the
                             // flag.
-                            IdentityServerEnabled = ts.Attributes["value"]?.Value == "Y" ? true : false;
+                            IdentityServerEnabled = node.Attributes["value"]?.Value == "Y";
                             break;
                         }
                     }
@@ -384,7 +384,7 @@ namespace Utility.Core.Util
             });
 
             // A null or unrecognised appType keeps Home/Index/STATIC_PAGE.
-            string defaulControllerName = "Home";
+            string defaultControllerName = "Home";
             string defaultActionName = "Index";
             ControllerConstants.DisplayPage displayPage = ControllerConstants.DisplayPage.STATIC_PAGE;
             if (appType != null)
@@ -392,22 +392,22 @@ namespace Utility.Core.Util
                 switch (appType)
                 {
                     case "ENT":
-                        defaulControllerName = "Login";
+                        defaultControllerName = "Login";
                         defaultActionName = "ProcessRequest";
                         displayPage = ControllerConstants.DisplayPage.ENT_GENERAL_PUBLIC_MESSAGE_PAGE;
                         break;
                     case "IRP":
-                        defaulControllerName = "Login";
+                        defaultControllerName = "Login";
                         defaultActionName = "ProcessRequest";
                         displayPage = ControllerConstants.DisplayPage.IRP_GENERAL_PUBLIC_MESSAGE_PAGE;
                         break;
                     case "IFTA":
-                        defaulControllerName = "Login";
+                        defaultControllerName = "Login";
                         defaultActionName = "ProcessRequest";
                         displayPage = ControllerConstants.DisplayPage.IFTA_GENERAL_PUBLIC_MESSAGE_PAGE;
                         break;
                     case "LIC":
-                        defaulControllerName = "Login";
+                        defaultControllerName = "Login";
                         defaultActionName = "ProcessRequest";
                         displayPage = ControllerConstants.DisplayPage.IFTA_GENERAL_PUBLIC_MESSAGE_PAGE;
                         break;
@@ -418,7 +418,7 @@ namespace Utility.Core.Util
             {
                 routes.MapRoute(
                     name: "default",
-                    template: "{controller=" + defaulControllerName + "}/{action=" + defaultActionName + "}/{displayPage=" + displayPage + "}");
+                    template: "{controller=" + defaultControllerName + "}/{action=" + defaultActionName + "}/{displayPage=" + displayPage + "}");
                 // Has no defaults, so it only matches URLs with all three segments. "default" is
                 // tried first.
                 routes.MapRoute(
