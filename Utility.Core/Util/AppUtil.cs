@@ -830,8 +830,8 @@ namespace Utility.Core.Util
             }
             else
             {
-                int tempYear = Convert.ToInt32(text);
-                if (tempYear < 1 || tempYear > 999999999)
+                int number = Convert.ToInt32(text);
+                if (number < 1 || number > 999999999)
                 {
                     appErrors.addAppError(string.Format(utilSettings.ErrorMessages(Constants.ErrorMessages.GEN1225), field, 1, 999999999));
                 }
@@ -919,8 +919,7 @@ namespace Utility.Core.Util
             string frctPartStr = sb.Append('9', fractionalRange).ToString();
             sb.Clear();
             decimal maxdecimalValue;
-            maxdecimalValue = (default(decimal));
-            if (StringUtil.equalsIgnoreCase(UserLanguagePref, "E"))
+            if (StringUtil.equalsIgnoreCase(UserLanguagePref, Constants.LanguagePreferences.ENGLISH))
             {
                 maxdecimalValue = Convert.ToDecimal(intPartStr + "." + frctPartStr);
             }
@@ -1103,7 +1102,7 @@ namespace Utility.Core.Util
             }
             zipCode = zipCode.Replace(" ", "");
 
-            if (!(zipCode.Trim().Length > 3))
+            if (zipCode.Trim().Length <= 3)
             {
                 return zipCode.Trim();
             }
@@ -1466,13 +1465,13 @@ namespace Utility.Core.Util
             return appErrors;
         }
 
-        private void CallWithTimeout(Action<string> action, int timeoutMilliseconds, string emilId)
+        private void CallWithTimeout(Action<string> action, int timeoutMilliseconds, string emailId)
         {
             Thread threadToKill = null;
             Action wrappedAction = () =>
             {
                 threadToKill = Thread.CurrentThread;
-                action(emilId);
+                action(emailId);
             };
             if (!Task.Run(wrappedAction).Wait(timeoutMilliseconds))
             {
@@ -1536,7 +1535,7 @@ namespace Utility.Core.Util
             {
                 appErrors.addAppError(utilSettings.ApplicationMessages("ENTUSER06", new string[] { dateField }));
             }
-            else if (!(StringUtil.DateTimeToString(StringUtil.ConvertToDateTime(date)) == date))
+            else if (StringUtil.DateTimeToString(StringUtil.ConvertToDateTime(date)) != date)
             {
                 appErrors.addAppError(utilSettings.ApplicationMessages("ENTUSER06", new string[] { dateField }));
             }
@@ -1608,10 +1607,10 @@ namespace Utility.Core.Util
         {
             XmlDocument xDoc = new XmlDocument();
             xDoc.LoadXml(xmlstring);
-            XmlSerializer xmlserilizer = new XmlSerializer(obj.GetType());
+            XmlSerializer xmlSerializer = new XmlSerializer(obj.GetType());
             byte[] charData = System.Text.Encoding.UTF8.GetBytes(xDoc.InnerXml);
             MemoryStream memorystream = new MemoryStream(charData);
-            obj = (T)xmlserilizer.Deserialize(memorystream);
+            obj = (T)xmlSerializer.Deserialize(memorystream);
             return obj;
         }
         public string JsonSerializeObject<T>(T t)
@@ -1705,8 +1704,7 @@ namespace Utility.Core.Util
             XmlNodeReader reader = new XmlNodeReader(doc.DocumentElement);
             XmlSerializer ser = new XmlSerializer(corrSQLs.GetType());
             object obj = ser.Deserialize(reader);
-            CorrSQLs corrSQLs1 = (CorrSQLs)obj;
-            return corrSQLs1;
+            return (CorrSQLs)obj;
         }
 
         public string getPhysicalPath(string virtualPath)
@@ -1718,7 +1716,7 @@ namespace Utility.Core.Util
             }
             catch (Exception e)
             {
-                logger.fatal("Exception in AppUtil.getPhysicalPath(). Exception: " + e?.ToString(), e);
+                logger.fatal("Exception in AppUtil.getPhysicalPath(). Exception: " + e, e);
             }
             return retVal;
         }
@@ -1749,8 +1747,8 @@ namespace Utility.Core.Util
 
         public DateTime getGeorgiaTime()
         {
-            TimeZoneInfo cstZone = getTimeZoneInfo("Eastern Standard Time");
-            DateTime estTime = TimeZoneInfo.ConvertTime(DateTime.Now, cstZone);
+            TimeZoneInfo estZone = getTimeZoneInfo("Eastern Standard Time");
+            DateTime estTime = TimeZoneInfo.ConvertTime(DateTime.Now, estZone);
             return estTime;
         }
 
@@ -1818,7 +1816,7 @@ namespace Utility.Core.Util
             }
             catch (Exception e)
             {
-                logger.fatal("Exception in AppUtil.saltingRegCode():" + e?.ToString());
+                logger.fatal("Exception in AppUtil.saltingRegCode():" + e);
                 throw new Exception("Exception in AppUtil.saltingRegCode():" + e.Message, e);
             }
 
@@ -1848,7 +1846,7 @@ namespace Utility.Core.Util
             }
             catch (Exception e)
             {
-                logger.fatal("Exception in AppUtil.SaltedPassword():" + e?.ToString());
+                logger.fatal("Exception in AppUtil.SaltedPassword():" + e);
                 throw new Exception("Exception in AppUtil.SaltedPassword():" + e.Message, e);
             }
         }
@@ -1866,7 +1864,7 @@ namespace Utility.Core.Util
             }
             catch (Exception e)
             {
-                logger.fatal("Exception in AppUtil.GenerateSalt():" + e?.ToString());
+                logger.fatal("Exception in AppUtil.GenerateSalt():" + e);
                 throw new Exception("Exception in AppUtil.GenerateSalt():" + e.Message, e);
             }
         }
@@ -2003,25 +2001,25 @@ namespace Utility.Core.Util
                 mergedTable = dataTablesForMerge[0].Clone();
 
                 // Add columns
-                int duplicateColCount = 0;
+                int newColumnCount = 0;
                 for (int j = 0; j < dataTablesForMerge[1].Columns.Count; j++)
                 {
                     if (!dataTablesForMerge[0].Columns.Contains(dataTablesForMerge[1].Columns[j].ColumnName))
                     {
                         mergedTable.Columns.Add(dataTablesForMerge[1].Columns[j].ColumnName, dataTablesForMerge[1].Columns[j].DataType);
-                        duplicateColCount++;
+                        newColumnCount++;
                     }
                 }
 
                 //Add Rows
-                var newColumns = new DataColumn[duplicateColCount];
-                var j1 = 0;
+                var newColumns = new DataColumn[newColumnCount];
+                var newColumnIndex = 0;
 
                 for (int j = 0; j < dataTablesForMerge[1].Columns.Count; j++)
                 {
                     if (!dataTablesForMerge[0].Columns.Contains(dataTablesForMerge[1].Columns[j].ColumnName))
                     {
-                        newColumns[j1++] = new DataColumn(dataTablesForMerge[1].Columns[j].ColumnName, dataTablesForMerge[1].Columns[j].DataType);
+                        newColumns[newColumnIndex++] = new DataColumn(dataTablesForMerge[1].Columns[j].ColumnName, dataTablesForMerge[1].Columns[j].DataType);
                     }
                 }
 
@@ -2114,7 +2112,7 @@ namespace Utility.Core.Util
             }
             catch (Exception e)
             {
-                logger.fatal("Exception in AppUtil.reportLoadAndExportToDisk: " + e?.ToString(), e);
+                logger.fatal("Exception in AppUtil.reportLoadAndExportToDisk: " + e, e);
                 throw;
             }
             return ifPrinted;
@@ -2128,27 +2126,27 @@ namespace Utility.Core.Util
         public void getSuffix(string inventory, ref string suffix, ref int suffixPosition, ref string number, ref int numberPosition)
         {
             string type = "";
-            int m = 0;
-            int n = 0;
+            int suffixLength = 0;
+            int numberLength = 0;
             for (int i = 0; i < inventory.Length; i++)
             {
                 if (inventory[i] >= '0' && inventory[i] <= '9')
                 {
                     if (type != "N")
                         numberPosition = i;
-                    n++;
+                    numberLength++;
                     type = "N";
                 }
                 else
                 {
                     if (type != "A")
                         suffixPosition = i;
-                    m++;
+                    suffixLength++;
                     type = "A";
                 }
             }
-            suffix = inventory.Substring(suffixPosition, m);
-            number = inventory.Substring(numberPosition, n);
+            suffix = inventory.Substring(suffixPosition, suffixLength);
+            number = inventory.Substring(numberPosition, numberLength);
             return;
         }
 
@@ -2275,7 +2273,7 @@ namespace Utility.Core.Util
             }
             catch (Exception e)
             {
-                logger.fatal("Exception in AppUtil.mergePdfFiles: " + e?.ToString(), e);
+                logger.fatal("Exception in AppUtil.mergePdfFiles: " + e, e);
                 throw;
             }
             return response.MergedFilepath;
@@ -2360,10 +2358,10 @@ namespace Utility.Core.Util
                     int endPage = pdfFile.NumberOfPages;
                     if (index == 0)
                     {
-                        var outpuFile = mergeFilePath + mergeFileName;
+                        var outputFile = mergeFilePath + mergeFileName;
                         document = new Document(pdfFile.GetPageSizeWithRotation(1));
-                        copyContent = new PdfCopy(document, new FileStream(outpuFile, FileMode.Create, FileAccess.Write));
-                        lstMergedFiles.Add(outpuFile);
+                        copyContent = new PdfCopy(document, new FileStream(outputFile, FileMode.Create, FileAccess.Write));
+                        lstMergedFiles.Add(outputFile);
                         document.Open();
                         cntMergeFiles++;
                     }
@@ -2380,10 +2378,10 @@ namespace Utility.Core.Util
                             {
                                 document.Close();
                                 cntMergeFiles++;
-                                var outpuFile1 = mergeFilePath + Path.GetFileNameWithoutExtension(mergeFileName) + "_" + cntMergeFiles.ToString() + Path.GetExtension(mergeFileName);
+                                var nextOutputFile = mergeFilePath + Path.GetFileNameWithoutExtension(mergeFileName) + "_" + cntMergeFiles.ToString() + Path.GetExtension(mergeFileName);
                                 document = new Document(pdfFile.GetPageSizeWithRotation(1));
-                                copyContent = new PdfCopy(document, new FileStream(outpuFile1, FileMode.Create, FileAccess.Write));
-                                lstMergedFiles.Add(outpuFile1);
+                                copyContent = new PdfCopy(document, new FileStream(nextOutputFile, FileMode.Create, FileAccess.Write));
+                                lstMergedFiles.Add(nextOutputFile);
                                 document.Open();
                             }
                         }
@@ -2430,10 +2428,10 @@ namespace Utility.Core.Util
 
                     if (index == 0)
                     {
-                        var outpuFile = mergeFilePath + mergeFileName;
+                        var outputFile = mergeFilePath + mergeFileName;
                         document = new Document(pdfFile.GetPageSizeWithRotation(1));
-                        copyContent = new PdfCopy(document, new FileStream(outpuFile, FileMode.Create, FileAccess.Write));
-                        lstMergedFiles.Add(outpuFile);
+                        copyContent = new PdfCopy(document, new FileStream(outputFile, FileMode.Create, FileAccess.Write));
+                        lstMergedFiles.Add(outputFile);
                         document.Open();
                         cntMergeFiles++;
                     }
@@ -2449,10 +2447,10 @@ namespace Utility.Core.Util
                             {
                                 document.Close();
                                 cntMergeFiles++;
-                                var outpuFile1 = mergeFilePath + Path.GetFileNameWithoutExtension(mergeFileName) + "_" + cntMergeFiles.ToString() + Path.GetExtension(mergeFileName);
+                                var nextOutputFile = mergeFilePath + Path.GetFileNameWithoutExtension(mergeFileName) + "_" + cntMergeFiles.ToString() + Path.GetExtension(mergeFileName);
                                 document = new Document(pdfFile.GetPageSizeWithRotation(1));
-                                copyContent = new PdfCopy(document, new FileStream(outpuFile1, FileMode.Create, FileAccess.Write));
-                                lstMergedFiles.Add(outpuFile1);
+                                copyContent = new PdfCopy(document, new FileStream(nextOutputFile, FileMode.Create, FileAccess.Write));
+                                lstMergedFiles.Add(nextOutputFile);
                                 document.Open();
                             }
                         }
@@ -2496,10 +2494,10 @@ namespace Utility.Core.Util
                         int endPage = pdfFile.NumberOfPages;
                         if (isStarted)
                         {
-                            var outpuFile = mergeFilePath + mergeFileName;
+                            var outputFile = mergeFilePath + mergeFileName;
                             document = new Document(pdfFile.GetPageSizeWithRotation(1));
-                            copyContent = new PdfCopy(document, new FileStream(outpuFile, FileMode.Create, FileAccess.Write));
-                            lstMergedFiles.Add(outpuFile);
+                            copyContent = new PdfCopy(document, new FileStream(outputFile, FileMode.Create, FileAccess.Write));
+                            lstMergedFiles.Add(outputFile);
                             document.Open();
                             cntMergeFiles++;
                             isStarted = false;
@@ -2517,10 +2515,10 @@ namespace Utility.Core.Util
                                 {
                                     document.Close();
                                     cntMergeFiles++;
-                                    var outpuFile1 = mergeFilePath + Path.GetFileNameWithoutExtension(mergeFileName) + "_" + cntMergeFiles.ToString() + Path.GetExtension(mergeFileName);
+                                    var nextOutputFile = mergeFilePath + Path.GetFileNameWithoutExtension(mergeFileName) + "_" + cntMergeFiles.ToString() + Path.GetExtension(mergeFileName);
                                     document = new Document(pdfFile.GetPageSizeWithRotation(1));
-                                    copyContent = new PdfCopy(document, new FileStream(outpuFile1, FileMode.Create, FileAccess.Write));
-                                    lstMergedFiles.Add(outpuFile1);
+                                    copyContent = new PdfCopy(document, new FileStream(nextOutputFile, FileMode.Create, FileAccess.Write));
+                                    lstMergedFiles.Add(nextOutputFile);
                                     document.Open();
                                 }
                             }
@@ -2632,11 +2630,11 @@ namespace Utility.Core.Util
             {
                 foreach (var menu in root.Elements(xmlSubMenu))
                 {
-                    GenMenus.Menu menu1 = new GenMenus.Menu();
-                    menu1.En_Text = menu.Attribute("En_Text").Value;
-                    menu1.Text = menu.Attribute("Text").Value;
-                    menu1.Target = menu.Attribute("Target").Value;
-                    menu1.Function_Url = menu.Attribute("Function_Url")?.Value;
+                    GenMenus.Menu genMenu = new GenMenus.Menu();
+                    genMenu.En_Text = menu.Attribute("En_Text").Value;
+                    genMenu.Text = menu.Attribute("Text").Value;
+                    genMenu.Target = menu.Attribute("Target").Value;
+                    genMenu.Function_Url = menu.Attribute("Function_Url")?.Value;
                     string pValTabId = isSidebarMenu ? (menu.Attribute("TabId") == null ? string.Empty : menu.Attribute("TabId").Value) :
                         (menu.Attribute("TabParent") == null ? string.Empty : menu.Attribute("TabParent").Value);
 
@@ -2647,7 +2645,7 @@ namespace Utility.Core.Util
                     }
                     else
                     {
-                        menu1.TabId = menu.Attribute("TabId").Value;
+                        genMenu.TabId = menu.Attribute("TabId").Value;
                     }
                     if (checkTabId)
                     {
@@ -2676,11 +2674,11 @@ namespace Utility.Core.Util
                                     }
                                 }
 
-                                if (menu1.MenuItems == null)
+                                if (genMenu.MenuItems == null)
                                 {
-                                    menu1.MenuItems = new List<GenMenus.MenuItem>();
+                                    genMenu.MenuItems = new List<GenMenus.MenuItem>();
                                 }
-                                menu1.MenuItems.Add(subMenu);
+                                genMenu.MenuItems.Add(subMenu);
                             }
 
                         }
@@ -2688,7 +2686,7 @@ namespace Utility.Core.Util
                         {
                             genMenus.Menus = new List<GenMenus.Menu>();
                         }
-                        genMenus.Menus.Add(menu1);
+                        genMenus.Menus.Add(genMenu);
                     }
                 }
             }
@@ -2700,7 +2698,7 @@ namespace Utility.Core.Util
             GenMenus genMenus = new GenMenus();
             foreach (MenuListVo menu in menuListVoList)
             {
-                GenMenus.Menu menu1 = new GenMenus.Menu()
+                GenMenus.Menu genMenu = new GenMenus.Menu()
                 {
                     En_Text = menu.TabName,
                     Text = userLangPref == "FR" ? menu.TabNamef : menu.TabName,
@@ -2713,7 +2711,7 @@ namespace Utility.Core.Util
                 bool checkTabId = true;
                 if (isSidebarMenu)
                 {
-                    menu1.TabId = menu.TabId.ToString();
+                    genMenu.TabId = menu.TabId.ToString();
                 }
                 else
                 {
@@ -2747,18 +2745,18 @@ namespace Utility.Core.Util
                                 }
                             }
 
-                            if (menu1.MenuItems == null)
+                            if (genMenu.MenuItems == null)
                             {
-                                menu1.MenuItems = new List<GenMenus.MenuItem>();
+                                genMenu.MenuItems = new List<GenMenus.MenuItem>();
                             }
-                            menu1.MenuItems.Add(subMenu);
+                            genMenu.MenuItems.Add(subMenu);
                         }
                     }
                     if (genMenus.Menus == null)
                     {
                         genMenus.Menus = new List<GenMenus.Menu>();
                     }
-                    genMenus.Menus.Add(menu1);
+                    genMenus.Menus.Add(genMenu);
                 }
             }
             return genMenus;
@@ -2916,8 +2914,8 @@ namespace Utility.Core.Util
             }
             else
             {
-                int tempYear = Convert.ToInt32(text);
-                if (tempYear < 1 || tempYear > limitValue)
+                int number = Convert.ToInt32(text);
+                if (number < 1 || number > limitValue)
                 {
                     appErrors.addAppError(utilSettings.ApplicationMessages(Constants.ErrorMessages.GEN1225, new string[] { field, "1", limitValue.ToString() }));
                 }
@@ -3034,7 +3032,7 @@ namespace Utility.Core.Util
             {
 
                 // get WAF packed fields
-                s = (string)request.Form["__WafPacked"];
+                s = request.Form["__WafPacked"];
 
                 // if no WAF packed fields
                 if (string.IsNullOrEmpty(s))
@@ -3308,19 +3306,19 @@ namespace Utility.Core.Util
             {
                 if (noOfColorToGenerate > 6)
                 {
-                    SecureRandom obj = new SecureRandom();
+                    SecureRandom random = new SecureRandom();
                     for (int i = 0; i < noOfColorToGenerate; i++)
                     {
                         int sum = -1;
-                        while ((sum == -1) || !(sum < 700))
+                        while ((sum == -1) || sum >= 700)
                         {
-                            int r = obj.Next(100, 255);
-                            int g = obj.Next(100, 100);
-                            int b = obj.Next(100, 100);
+                            int r = random.Next(100, 255);
+                            int g = random.Next(100, 100);
+                            int b = random.Next(100, 100);
                             sum = r + g + b;
                             if (sum != -1 && sum < 700)
                             {
-                                var outputColor = StringUtil.concatenate("#", (r).ToString("X"), (g).ToString("X"), (b).ToString("X"));
+                                var outputColor = StringUtil.concatenate("#", r.ToString("X"), g.ToString("X"), b.ToString("X"));
                                 if (!retColorList.Exists(color => StringUtil.equalsIgnoreCase(color, outputColor)))
                                 {
                                     retColorList.Add(outputColor);
@@ -3346,19 +3344,19 @@ namespace Utility.Core.Util
             {
                 if (noOfColorToGenerate > 10)
                 {
-                    SecureRandom obj = new SecureRandom();
+                    SecureRandom random = new SecureRandom();
                     for (int i = 0; i < noOfColorToGenerate; i++)
                     {
                         int sum = -1;
-                        while ((sum == -1) || !(sum < 700))
+                        while ((sum == -1) || sum >= 700)
                         {
-                            int r = obj.Next(100, 255);
-                            int g = obj.Next(100, 255);
-                            int b = obj.Next(100, 255);
+                            int r = random.Next(100, 255);
+                            int g = random.Next(100, 255);
+                            int b = random.Next(100, 255);
                             sum = r + g + b;
                             if (sum != -1 && sum < 700)
                             {
-                                var outputColor = StringUtil.concatenate("#", (r).ToString("X"), (g).ToString("X"), (b).ToString("X"));
+                                var outputColor = StringUtil.concatenate("#", r.ToString("X"), g.ToString("X"), b.ToString("X"));
                                 if (!retColorList.Exists(color => StringUtil.equalsIgnoreCase(color, outputColor)))
                                 {
                                     retColorList.Add(outputColor);
@@ -3444,8 +3442,8 @@ namespace Utility.Core.Util
         {
             if (Constants.IsCanadianJurisdiction)
             {
-                feetOrMtr = (0).ToString();
-                inchOrCM = (0).ToString();
+                feetOrMtr = "0";
+                inchOrCM = "0";
                 feetOrMtr = totalInchOrCM < 0 ? "-1" : totalInchOrCM.ToString();
             }
             else
@@ -3466,7 +3464,7 @@ namespace Utility.Core.Util
         public decimal getTotalInchOrMtrFromFeetInchOrMtrCm(string feetorMtr, string inchOrCm)
         {
             decimal totalInches;
-            totalInches = (default(decimal));
+            totalInches = 0m;
             if (Constants.IsCanadianJurisdiction)
             {
                 totalInches = StringUtil.ConvertToDecimal(feetorMtr);
@@ -3487,10 +3485,10 @@ namespace Utility.Core.Util
         public decimal getTotalFeetOrMtrFromFeetInchOrMtrCm(string feetorMtr, string inchOrCm)
         {
             decimal totalInches;
-            totalInches = (default(decimal));
+            totalInches = 0m;
 
             decimal totalFeet;
-            totalFeet = (default(decimal));
+            totalFeet = 0m;
 
             if (Constants.IsCanadianJurisdiction)
             {
@@ -3645,19 +3643,19 @@ namespace Utility.Core.Util
             sideBarMenuList.Where(a => a.MenuList.Count > 0).Select(a => a.MenuList).ToList().ForEach(a => a.ForEach(b => sideBarSubMenuList.Add(b)));
             appMenusVo.Where(a => a.MenuList.Count > 0).Select(a => a.MenuList).ToList().ForEach(a => a.ForEach(b => subMenuList.Add(b)));
 
-            var col = (from temp1 in sideBarMenuList
-                       join temp2 in sideBarSubMenuList on temp1.TabId equals temp2.TabParent
-                       join temp3 in appMenusVo on temp2.TabId equals temp3.TabParent
-                       join temp4 in subMenuList on temp3.TabId equals temp4.TabParent
-                       where (temp4.TabId > 0 && temp4.TabId == menu.TabId)
+            var col = (from sideMenu in sideBarMenuList
+                       join sideSubMenu in sideBarSubMenuList on sideMenu.TabId equals sideSubMenu.TabParent
+                       join appMenu in appMenusVo on sideSubMenu.TabId equals appMenu.TabParent
+                       join appSubMenu in subMenuList on appMenu.TabId equals appSubMenu.TabParent
+                       where (appSubMenu.TabId > 0 && appSubMenu.TabId == menu.TabId)
                        select new
                        {
-                           tabName1 = temp1.TabName,
-                           temp2.TabName,
-                           functionText = temp1.FunctionDto == null ? null : temp1.FunctionDto.FunctionTxt,
-                           tabId1 = temp1.TabId,
-                           tabId2 = temp2.TabId,
-                           function = temp4.FunctionDto == null ? null : temp4.FunctionDto.FunctionTxt
+                           tabName1 = sideMenu.TabName,
+                           sideSubMenu.TabName,
+                           functionText = sideMenu.FunctionDto == null ? null : sideMenu.FunctionDto.FunctionTxt,
+                           tabId1 = sideMenu.TabId,
+                           tabId2 = sideSubMenu.TabId,
+                           function = appSubMenu.FunctionDto == null ? null : appSubMenu.FunctionDto.FunctionTxt
                        });
             if (col.Count() > 0)
             {
@@ -4033,7 +4031,7 @@ namespace Utility.Core.Util
             }
             catch (Exception exp)
             {
-                logger.fatal("Exception in AppUtil.closeWebServiceClient. Exception: " + exp?.ToString(), exp);
+                logger.fatal("Exception in AppUtil.closeWebServiceClient. Exception: " + exp, exp);
                 throw;
             }
         }
@@ -4063,7 +4061,7 @@ namespace Utility.Core.Util
             }
             catch (Exception e)
             {
-                logger.fatal("Exception in AppUtil.IsPasswordProtected(): " + e?.ToString());
+                logger.fatal("Exception in AppUtil.IsPasswordProtected(): " + e);
                 appErrors.addAppError(utilSettings.ApplicationMessages(Constants.ErrorMessages.EXTSRVC003, new string[] { e.Message }));
                 return appErrors;
             }
@@ -4122,7 +4120,7 @@ namespace Utility.Core.Util
         public void BypassCertificateError()
         {
             ServicePointManager.ServerCertificateValidationCallback += delegate (
-            object sender1,
+            object sender,
             X509Certificate certificate,
             X509Chain chain,
             SslPolicyErrors sslPolicyErrors)
@@ -4181,8 +4179,7 @@ namespace Utility.Core.Util
 
         public char getFleetAppType(bool flag)
         {
-            Boolean b = flag;
-            switch (b)
+            switch (flag)
             {
                 case true:
                     return 'C';
@@ -4194,18 +4191,17 @@ namespace Utility.Core.Util
         public string GetMaskEmailAddress(string UserEmail)
         {
             string maskEmailAddress = string.Empty;
-            char[] charArray = UserEmail.ToCharArray();
             string[] splitString = UserEmail.Split('@');
             string[] splitString2 = splitString[1].Split(new char[] { '.' }, 2);
             string userNameString = splitString[0];
             string domainString = splitString2[0];
-            string firstLeter = userNameString.ToCharArray().ElementAt(0).ToString();
+            string firstLetter = userNameString.ToCharArray().ElementAt(0).ToString();
             string userName = userNameString.Substring((userNameString.Length - (userNameString.Length - 1)));
-            string userNameMasked = StringUtil.rightPad(firstLeter, userName.Length + 1, "*");
+            string userNameMasked = StringUtil.rightPad(firstLetter, userName.Length + 1, "*");
 
-            string firstLeterOfDomain = domainString.ToCharArray().ElementAt(0).ToString();
+            string firstLetterOfDomain = domainString.ToCharArray().ElementAt(0).ToString();
             string domain = domainString.Substring((domainString.Length - (domainString.Length - 1)));
-            string domainMasked = StringUtil.rightPad(firstLeterOfDomain, domain.Length + 1, "*");
+            string domainMasked = StringUtil.rightPad(firstLetterOfDomain, domain.Length + 1, "*");
 
             List<string> txtEmailMarked = new List<string>();
             txtEmailMarked.Add(userNameMasked);
@@ -4214,9 +4210,7 @@ namespace Utility.Core.Util
             txtEmailMarked.Add(".");
             txtEmailMarked.Add(splitString2[1]);
 
-            var txtValue = txtEmailMarked.ToArray();
-            object[] objs = txtValue;
-            maskEmailAddress = StringUtil.concatenate(objs);
+            maskEmailAddress = StringUtil.concatenate(txtEmailMarked.ToArray());
 
             return maskEmailAddress;
         }
@@ -4285,7 +4279,7 @@ namespace Utility.Core.Util
             {
                 using (ZipArchive archive = new ZipArchive(zipToOpen, ZipArchiveMode.Update))
                 {
-                    ZipArchiveEntry readMeEntry = archive.CreateEntryFromFile(addfilePath, Path.GetFileName(addfilePath));
+                    archive.CreateEntryFromFile(addfilePath, Path.GetFileName(addfilePath));
                 }
             }
         }
@@ -4303,7 +4297,7 @@ namespace Utility.Core.Util
                 {
                     foreach (string pdfItem in addfilesPath)
                     {
-                        ZipArchiveEntry readMeEntry = archive.CreateEntryFromFile(pdfItem, Path.GetFileName(pdfItem));
+                        archive.CreateEntryFromFile(pdfItem, Path.GetFileName(pdfItem));
                     }
                 }
             }
