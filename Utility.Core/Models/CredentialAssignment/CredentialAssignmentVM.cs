@@ -161,7 +161,7 @@ namespace Utility.Core.Models.CredentialAssignment
         [cTextBoxMaxlength(8)]
         public string AccountNo { get; set; }
         
-        [cTextBoxMaxlength(3)]
+        [cTextBoxMaxlength(cTextBoxMaxlengthAttribute.MaxLengthType.FleetNo)]
         public string FleetNo { get; set; }
 
         [cTextBoxMaxlength(50)]
@@ -170,7 +170,7 @@ namespace Utility.Core.Models.CredentialAssignment
         [cTextBoxMaxlength(2)]
         public string FlExpMn { get; set; }
 
-        [cTextBoxMaxlength(4)]
+        [cTextBoxMaxlength(cTextBoxMaxlengthAttribute.MaxLengthType.FleetExpirationYear)]
         public string FlExpYr { get; set; }
 
         [cTextBoxMaxlength(8)]
@@ -179,16 +179,16 @@ namespace Utility.Core.Models.CredentialAssignment
         [cTextBoxMaxlength(30)]
         public string SuppDesc { get; set; }
 
-        [cTextBoxMaxlength(10)]
+        [cTextBoxMaxlength(cTextBoxMaxlengthAttribute.MaxLengthType.Date)]
         public string InvoiceDate { get; set; }
 
-        [cTextBoxMaxlength(10)]
+        [cTextBoxMaxlength(cTextBoxMaxlengthAttribute.MaxLengthType.InvoiceNo)]
         public string InvoiceNo { get; set; }
 
         [cTextBoxMaxlength(30)]
         public string SuppStatus { get; set; }
 
-        [cTextBoxMaxlength(10)]
+        [cTextBoxMaxlength(cTextBoxMaxlengthAttribute.MaxLengthType.Date)]
         public string SuppEffDate { get; set; }
 
         [cTextBoxMaxlength(8)]
@@ -197,12 +197,12 @@ namespace Utility.Core.Models.CredentialAssignment
         [cTextBoxMaxlength(8)]
         public int TotalVeh { get; set; }
 
-        [cTextBoxMaxlength(10)]
+        [cTextBoxMaxlength(cTextBoxMaxlengthAttribute.MaxLengthType.Date)]
         public string PaymentDate { get; set; }
 
         public string UnitNo { get; set; }
 
-        [cTextBoxMaxlength(17)]
+        [cTextBoxMaxlength(cTextBoxMaxlengthAttribute.MaxLengthType.VIN)]
         public string Vin { get; set; }
 
         [cTextBoxMaxlength(15)]
@@ -245,10 +245,10 @@ namespace Utility.Core.Models.CredentialAssignment
         [cTextBoxMaxlength(20)]
         public string SecurityCd { get; set; }
 
-        [cTextBoxMaxlength(7)]
+        [cTextBoxMaxlength(cTextBoxMaxlengthAttribute.MaxLengthType.PlateNo)]
         public string PlateNo { get; set; }
 
-        [cTextBoxMaxlength(8)]
+        [cTextBoxMaxlength(cTextBoxMaxlengthAttribute.MaxLengthType.PermitNo)]
         public string PermitNo { get; set; }
 
         [cTextBoxMaxlength(8)]

@@ -66,7 +66,7 @@ namespace Utility.Core.Models.Payment
         public void createDenTotal()
         {
             // Scale 2, so an empty total still shows as 0.00.
-            denTotal = new decimal(0, 0, 0, false, 2);
+            denTotal = 0.00m;
             if (billAmt > 0)
             {
                 denTotal = Convert.ToDecimal((Convert.ToDecimal(StringUtil.trim(billCoin)) * Convert.ToDecimal(billAmt)).ToString("0.00"));

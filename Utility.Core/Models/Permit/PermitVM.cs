@@ -131,7 +131,7 @@ namespace Utility.Core.Models.Permit
         public VehicleDataVM VehicleData { get; set; }
         public List<VehicleDataVM> VehicleDataVMList { get; set; }
 
-        [cTextBoxMaxlength(512)]
+        [cTextBoxMaxlength(cTextBoxMaxlengthAttribute.MaxLengthType.CommentTxt)]
         public String Comment { get; set; }
 
         public CommentsVM commentsVM1 { get; set; }
@@ -157,7 +157,7 @@ namespace Utility.Core.Models.Permit
         /// The VIN is at most 17 characters, letters and digits only. Both letter cases are listed,
         /// so lower case passes the filter.
         /// </summary>
-        [cTextBoxMaxlength(17)]
+        [cTextBoxMaxlength(cTextBoxMaxlengthAttribute.MaxLengthType.VIN)]
         [Display(Name = "lblVin", ResourceType = typeof(AppResources))]
         [cTextboxFilter(cBaseTextboxFilterAttribute.FilterType.CustomValidCharacters, "abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789")]
         public string VIN { get; set; }
@@ -170,7 +170,7 @@ namespace Utility.Core.Models.Permit
         /// <summary>
         /// The unit number also allows @, #, space and hyphen, up to 10 characters.
         /// </summary>
-        [cTextBoxMaxlength(10)]
+        [cTextBoxMaxlength(cTextBoxMaxlengthAttribute.MaxLengthType.UnitNo)]
         [Display(Name = "lblUnitNo", ResourceType = typeof(AppResources))]
         [cTextboxFilter(cBaseTextboxFilterAttribute.FilterType.CustomValidCharacters, "abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789@# -")]
         public string UnitNo { get; set; }

@@ -36,7 +36,7 @@ namespace Utility.Core.Models.Permit
         /// need converting between the two.
         /// </summary>
         [Display(Name = "lblFleetNo", ResourceType = typeof(AppResources))]
-        [cTextBoxMaxlength(3)]
+        [cTextBoxMaxlength(cTextBoxMaxlengthAttribute.MaxLengthType.FleetNo)]
         [cTextboxFilter(cBaseTextboxFilterAttribute.FilterType.Numbers)]
         [cRange(cRangeAttribute.RangeType.FleetNo)]
         public short? FleetNo { get; set; }

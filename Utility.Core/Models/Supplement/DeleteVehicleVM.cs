@@ -18,7 +18,7 @@ namespace Utility.Core.Models.Supplement {
         public DeleteVehicleVM() {
         }
         /// <summary>
-        /// Copies every screen field from the service record. The policy-report,
+        /// Copies every screen field from the service record. The police-report,
         /// plate-portion-ownership and letter-of-authorization document fields, supplementVM, Tin,
         /// SupplementEffDate and DbaName are not read here, so they hold their defaults until the
         /// controller sets them. A null record throws NullReferenceException on the first line.
@@ -107,7 +107,7 @@ namespace Utility.Core.Models.Supplement {
         /// through the round trip.
         /// </summary>
         [Display(Name = "lblFleetNo", ResourceType = typeof(AppResources))]
-        [cTextBoxMaxlength(3)]
+        [cTextBoxMaxlength(cTextBoxMaxlengthAttribute.MaxLengthType.FleetNo)]
         [cTextboxFilter(cTextboxFilterAttribute.FilterType.Numbers)]
         public string FleetNo { get; set; }
 
@@ -309,13 +309,13 @@ namespace Utility.Core.Models.Supplement {
         /// converts rows through ToVMs instead of calling this.
         /// </summary>
         public List<VehicleListVM> getVehicleListFromVo(List<DeleteVehicleVo.VehicleListVo> vehicleListVos) {
-            List<DeleteVehicleVM.VehicleListVM> tmp = new List<DeleteVehicleVM.VehicleListVM>();
-            foreach (DeleteVehicleVo.VehicleListVo va in vehicleListVos)
+            List<DeleteVehicleVM.VehicleListVM> vehicleList = new List<DeleteVehicleVM.VehicleListVM>();
+            foreach (DeleteVehicleVo.VehicleListVo vehicleListVo in vehicleListVos)
             {
-                DeleteVehicleVM.VehicleListVM vm = new DeleteVehicleVM.VehicleListVM(va);                
-                tmp.Add(vm);
+                DeleteVehicleVM.VehicleListVM vm = new DeleteVehicleVM.VehicleListVM(vehicleListVo);                
+                vehicleList.Add(vm);
             }
-            return tmp;
+            return vehicleList;
         }
 
         #region "VehicleListVM Class"
@@ -468,7 +468,7 @@ namespace Utility.Core.Models.Supplement {
             /// Free text, not mapped to a document list. It is copied unchanged both ways.
             /// </summary>
             [Display(Name = "lblComment", ResourceType = typeof(AppResources))]
-            [cTextBoxMaxlength(512)]
+            [cTextBoxMaxlength(cTextBoxMaxlengthAttribute.MaxLengthType.CommentTxt)]
             public string Comment { get; set; }
             public List<SelectListItem> PlateReturnList { get; set; }
             public List<SelectListItem> PlateStatusList { get; set; }

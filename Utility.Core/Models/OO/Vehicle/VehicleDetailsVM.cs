@@ -113,7 +113,7 @@ namespace Utility.Core.Models.OO.Vehicle
 
         public static McsPermitVehDto getMcsPermitVehDto(VehicleDetailsVM model)
         {
-            McsPermitVehDto addVehExactMatchReqMsg = new McsPermitVehDto
+            McsPermitVehDto vehicleDto = new McsPermitVehDto
             {
                 AccountNbr = Convert.ToInt32(model.AccountNo),
                 Vin = model.Vin,
@@ -127,7 +127,7 @@ namespace Utility.Core.Models.OO.Vehicle
                 VinOverrideF = model.hfVINOverriden? "Y": "N"
 
             };
-            return addVehExactMatchReqMsg;
+            return vehicleDto;
         }
     }
 }
